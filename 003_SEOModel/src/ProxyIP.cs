@@ -9,19 +9,30 @@
 
 namespace SEO.Model
 {
-    public class ProxyIP
+    /// <summary>
+    /// ProxyIP实体类
+    /// </summary>
+    public partial class ProxyIP
     {
+        //代理IPID
         /// <summary>
         ///   ProxyIP
         /// </summary>
         private int iProxyID;
-
+        //IP地址
         private string strProxyIP;
+        //端口地址
         private int iProxyPort;
+        //是否发布【0：临时使用，1：正常使用】
         private int iIsPost;
 
+        /// <summary>
+        /// 代理IPID
+        /// </summary>
         public int ProxyID
         {
+            // Proxy record. IP starts null and port starts 0, which is not a usable port until
+            // set.
             get { return iProxyID; }
             set { iProxyID = value; }
         }
@@ -29,6 +40,7 @@ namespace SEO.Model
         /// <summary>
         /// The property is named ProxyIPAddress because a C# member cannot share the name of its
         /// enclosing class, ProxyIP.
+        /// IP地址
         /// </summary>
         public string ProxyIPAddress
         {
@@ -36,14 +48,23 @@ namespace SEO.Model
             set { strProxyIP = value; }
         }
 
+        /// <summary>
+        /// 端口地址
+        /// </summary>
         public int ProxyPort
         {
+            // Held as int with no range check. Valid TCP ports are 1 to 65535.
             get { return iProxyPort; }
             set { iProxyPort = value; }
         }
 
+        /// <summary>
+        /// 是否发布【0：临时使用，1：正常使用】
+        /// </summary>
         public int IsPost
         {
+            // Per the field comment, 0 is temporary use and 1 is normal use. A new object is
+            // temporary by default.
             get { return iIsPost; }
             set { iIsPost = value; }
         }

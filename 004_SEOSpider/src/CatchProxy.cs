@@ -13,13 +13,20 @@ using System.Windows.Forms;
 
 namespace SEO.Spider
 {
-    public class CatchProxy
+    /// <summary>
+    /// 抓取代理
+    /// </summary>
+    public partial class CatchProxy
     {
         /// <summary>
         /// 按照网址抓取代理服务器
+        /// 根据地址抓取搜索的结果列表
         /// </summary>
-        /// <param name="strWebUrl"></param>
-        /// <param name="rb"></param>
+        /// <param name="strWebUrl">抓取的链接地址</param>
+        /// <param name="strStartMarkString">开始的标识</param>
+        /// <param name="strEndMarkString">结束的标识</param>
+        /// <param name="rb">显示的位置</param>
+        /// <param name="strKeywordsName">搜索的关键词</param>
         public void AccordingURLGetResultList(string strWebUrl, string strStartMarkString, string strEndMarkString, RichTextBox rb, string strKeywordsName)
         {
             try

@@ -15,7 +15,10 @@ using System.Windows.Forms;
 
 namespace SEO.Spider
 {
-    public class RelationKeywordsBaidu
+    /// <summary>
+    /// 百度搜索相关关键词
+    /// </summary>
+    public partial class RelationKeywordsBaidu
     {
         /// <summary>
         /// Read from config.ini in the application's start-up folder. Its OPTION/contain setting
@@ -31,9 +34,12 @@ namespace SEO.Spider
 
         /// <summary>
         /// 按照网址抓取相关搜索结果列表
+        /// 根据地址抓取搜索的结果列表
         /// </summary>
-        /// <param name="strWebUrl"></param>
-        /// <param name="rb"></param>
+        /// <param name="strWebUrl">抓取的链接地址</param>
+        /// <param name="strStartMarkString">开始的标识</param>
+        /// <param name="strEndMarkString">结束的标识</param>
+        /// <param name="rb">显示的位置</param>
         public void AccordingURLGetResultList(string strWebUrl, string strStartMarkString, string strEndMarkString, RichTextBox rb, string strKeywordsName)
         {
             try
@@ -60,6 +66,11 @@ namespace SEO.Spider
             }
         }
 
+        /// <summary>
+        /// 获取网页地址列表
+        /// </summary>
+        /// <param name="strGetHtmlContent"></param>
+        /// <param name="rb"></param>
         public void GetSearchResultsByLinks(string strGetHtmlContent, RichTextBox rb, string strKeywordsName)
         {
             try
