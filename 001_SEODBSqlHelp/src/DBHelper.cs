@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using SEO.Utility;
@@ -10,7 +11,18 @@ namespace SEO.DBSqlHelp
     /// </summary>
     public class DBHelper
     {
-       private static string strServerConn = "server=db.example;uid=dbuser;pwd=PASSWORD_PLACEHOLDER;database=EDM;pooling=true";
+        /// <summary>
+        /// The connection strings are settings: connectionStrings entries of the program's config file,
+        /// named as below. Without one, the default points at SQL Server on this machine.
+        /// </summary>
+        internal static string GetSetting(string strName, string strDatabase)
+        {
+            ConnectionStringSettings setting = ConfigurationManager.ConnectionStrings[strName];
+            return setting != null ? setting.ConnectionString
+                : "server=127.0.0.1,1433;uid=sa;pwd=sa;database=" + strDatabase + ";pooling=true";
+        }
+
+       private static string strServerConn = GetSetting("DBHelper", "EDM");
 
         public static string ConnectionTouZiWeiShi()
         {
@@ -19,7 +31,12 @@ namespace SEO.DBSqlHelp
 
         public static string ConnectionSEO()
         {
-            return "server=203.0.113.10,6626;uid=seouser;pwd=PASSWORD_PLACEHOLDER;database=SEO;pooling=true";
+            return GetSetting("SEO", "SEO");
+        }
+
+        public static string ConnectionDalvaRa()
+        {
+            return strServerConn;
         }
 
          public string ConnecitonSEO(string strPath)

@@ -11,7 +11,7 @@ namespace SEO.DBSqlHelp
     /// </summary>
     public class EDMDBHelper
     {
-        private static string strServerConn = "server=data.example;uid=edmuser;pwd=PASSWORD_PLACEHOLDER;database=EDM;pooling=true";
+        private static string strServerConn = DBHelper.GetSetting("EDMDBHelper", "EDM");
 
         /// <summary>
         /// These paths are fixed from Application.StartupPath when the class is first used.
@@ -20,17 +20,16 @@ namespace SEO.DBSqlHelp
         public static string strEDMLogConn = @"Data Source=" + Application.StartupPath + "\\data\\zalvemex-edm-log.db";
 
         /// <summary>
-        /// Each call returns a new string built the same way as the stored connection string, so a
-        /// change to one must be repeated in the other.
+        /// Returns the same setting as the stored connection string.
         /// </summary>
         public static string ConnectionEDM()
         {
-            return "server=data.example;uid=edmuser;pwd=PASSWORD_PLACEHOLDER;database=EDM;pooling=true";
+            return strServerConn;
         }
 
         public static string ConnectionZalvemex()
         {
-            return "server=data.example;uid=edmuser;pwd=PASSWORD_PLACEHOLDER;database=Zalvemex;pooling=true";
+            return DBHelper.GetSetting("Zalvemex", "Zalvemex");
         }
 
         #region ExecuteSql
