@@ -12,7 +12,7 @@ namespace SEO.DBSqlHelp
     /// </summary>
     public class CSDBSQLiteHelper
     {
-        public static string strConn = @"Data Source=" + Application.StartupPath + "\\data\\CSpider.db";
+        public static string strConn = LocalDatabase.Prepare(@"Data Source=" + Application.StartupPath + "\\data\\CSpider.db");
 
         public static string ConnectionSQLite()
         {

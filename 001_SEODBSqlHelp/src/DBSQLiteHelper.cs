@@ -16,7 +16,7 @@ namespace SEO.DBSqlHelp
         /// The path is fixed from Application.StartupPath when the type is first used. Later
         /// changes to the working directory do not move it.
         /// </summary>
-        public static string strConn = @"Data Source=" + Application.StartupPath + "\\data\\SEO.db";
+        public static string strConn = LocalDatabase.Prepare(@"Data Source=" + Application.StartupPath + "\\data\\SEO.db");
 
         public static string ConnectionSQLite()
         {

@@ -16,8 +16,8 @@ namespace SEO.DBSqlHelp
         /// <summary>
         /// These paths are fixed from Application.StartupPath when the class is first used.
         /// </summary>
-        public static string strEDMEMailsConn = @"Data Source=" + Application.StartupPath + "\\data\\zalvemex-edm.db";
-        public static string strEDMLogConn = @"Data Source=" + Application.StartupPath + "\\data\\zalvemex-edm-log.db";
+        public static string strEDMEMailsConn = LocalDatabase.Prepare(@"Data Source=" + Application.StartupPath + "\\data\\zalvemex-edm.db");
+        public static string strEDMLogConn = LocalDatabase.Prepare(@"Data Source=" + Application.StartupPath + "\\data\\zalvemex-edm-log.db");
 
         /// <summary>
         /// Returns the same setting as the stored connection string.

@@ -11,14 +11,14 @@ namespace SEO.DBSqlHelp
     /// </summary>
     public class ESDBHelper
     {
-        private static string strConn  = @"Data Source=" + Application.StartupPath + "\\data\\emails.db";
+        private static string strConn  = LocalDatabase.Prepare(@"Data Source=" + Application.StartupPath + "\\data\\emails.db");
 
         /// <summary>
         /// This builds the same path as strConn again, so both must change together.
         /// </summary>
         public static string ConnectionEmailSearch()
         {
-            return @"Data Source=" + Application.StartupPath + "\\data\\emails.db";
+            return LocalDatabase.Prepare(@"Data Source=" + Application.StartupPath + "\\data\\emails.db");
         }
 
         #region ExecuteSql

@@ -10,7 +10,7 @@ namespace SEO.DBSqlHelp
     /// </summary>
     public class ProxyDBSQLiteHelper
     {
-        public static string strConn = @"Data Source=" + Application.StartupPath + "\\data\\proxy.db";
+        public static string strConn = LocalDatabase.Prepare(@"Data Source=" + Application.StartupPath + "\\data\\proxy.db");
 
         public static string ConnectionSQLite()
         {

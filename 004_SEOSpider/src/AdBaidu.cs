@@ -272,12 +272,12 @@ namespace SEO.Spider
                     {
                         if (strTitle.Contains(strKeywordsName.Trim()))
                         {
-                            strMsg = InsertData(strKeywordsName, strTitle, strCatchType, strUrl, strPosition, strPhones, strSEType);
+                            strMsg = InsertData(strKeywordsName, strTitle, strContent, strUrl, strPosition, strPhones, strSEType);
                         }
                     }
                     else
                     {
-                        strMsg = InsertData(strKeywordsName, strTitle, strCatchType, strUrl, strPosition, strPhones, strSEType);
+                        strMsg = InsertData(strKeywordsName, strTitle, strContent, strUrl, strPosition, strPhones, strSEType);
                     }
                 }
                 catch (Exception ex)
