@@ -326,10 +326,10 @@ namespace SEO.DAL
         public int UpdateEDMSmtpDALStatusDAL(string strSmtpID, string strStatus)
         {
             int intReturn = 0;
-            string strSql = "update EDMSmtp set is_ok=@is_ok";
+            string strSql = "update EDMSmtp set is_ok=@is_ok where smtp_id=@smtp_id";
             try
             {
-                intReturn = ExecuteEDMSql(strSql, new SqlParameter("@is_ok", (object)strStatus ?? DBNull.Value));
+                intReturn = ExecuteEDMSql(strSql, new SqlParameter("@is_ok", (object)strStatus ?? DBNull.Value), new SqlParameter("@smtp_id", (object)strSmtpID ?? DBNull.Value));
             }
             catch (Exception ex)
             {

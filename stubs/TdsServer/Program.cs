@@ -257,8 +257,8 @@ class TdsSession
         sql = Regex.Replace(sql, @"convert\s*\(\s*n?varchar\s*\(\s*10\s*\)\s*,\s*([\w\.\[\]]+)\s*,\s*120\s*\)", "strftime('%Y-%m-%d', $1)", RegexOptions.IgnoreCase);
         // schema scripts: identity columns and getdate() defaults
         sql = Regex.Replace(sql, @"\bint\s+identity\s*\(\s*\d+\s*,\s*\d+\s*\)\s+primary\s+key", "integer primary key autoincrement", RegexOptions.IgnoreCase);
-        sql = Regex.Replace(sql, @"default\s+\(?\s*getdate\s*\(\s*\)\s*\)?", "default (datetime('now','localtime'))", RegexOptions.IgnoreCase);
-        sql = Regex.Replace(sql, @"^\s*go\s*$", "", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+        sql = Regex.Replace(sql, @"default\s+getdate\s*\(\s*\)", "default (datetime('now','localtime'))", RegexOptions.IgnoreCase);
+        sql = Regex.Replace(sql, @"^\s*go\s*$", ";", RegexOptions.IgnoreCase | RegexOptions.Multiline);
         return sql;
     }
 
