@@ -113,6 +113,7 @@ namespace SEO.Spider
 
                 string strGetResult = Regexstart.Match(strHtml).Result("${content}");
                 strGetResult = strGetResult.Replace("&nbsp;","");
+                strMessage = strGetResult;
 
             }
             catch (Exception ex)
@@ -382,12 +383,11 @@ namespace SEO.Spider
                 wc.OpenRead(strWebUrl);
                 string strHtml = wc.RespHtml;
 
-                // Uses the sInfo and main markers and the same phrase as the Soso methods, so a
-                // page without them makes Match.Result throw and the method returns "0".
-                Regex Regexstart1 = new Regex("<div id=\"sInfo\">(?<content>[\\s\\S]*)?<div id=\"main\" >", RegexOptions.Singleline);
+                // Cut like GetYoudaoResultNumByWebsite: the pt heading, then the 共约 phrase.
+                Regex Regexstart1 = new Regex("<h2 id=\"pt\">(?<content>[\\s\\S]*)?<ul id=\"results\" class=\"rz\">", RegexOptions.Singleline);
 
                 strCount = Regexstart1.Match(strHtml).Result("${content}");
-                Regex Regexstart = new Regex("搜索到约(?<content>[\\s\\S]*)?项结果", RegexOptions.Singleline);
+                Regex Regexstart = new Regex("共约(?<content>[\\s\\S]*)?条结果", RegexOptions.Singleline);
                 strCount = Regexstart.Match(strCount).Result("${content}");
                 strCount = strCount.Replace("约", "");
 
@@ -515,7 +515,7 @@ namespace SEO.Spider
             string strCount = "0";
             try
             {
-                strWebUrl = "http://www.sogou.com/web?query=domain%3A" + strWebUrl + "&_asf=www.sogou.com&_ast=1311185578&w=01019900&p=40040100";
+                strWebUrl = "http://siteexplorer.search.yahoo.com/search;_ylt=A0oGk.rCfydOuGcAgrNdhMkF?p=" + strWebUrl + "&y=Explore+URL&fr=sfp";
                 WebClient wc = new WebClient();
                 wc.Encoding = System.Text.Encoding.GetEncoding("gb2312");
                 wc.OpenRead(strWebUrl);
