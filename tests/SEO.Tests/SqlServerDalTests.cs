@@ -13,6 +13,9 @@ namespace SEO.Tests
     {
         static readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 8);
 
+        // EDMDBHelper also prepares the local files, so the data folder is reset before it is first used.
+        public SqlServerDalTests() { Support.Init(); }
+
         [Fact]
         public void UsersAreAddedFoundAndRenamed()
         {
