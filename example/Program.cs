@@ -21,17 +21,18 @@ namespace SEO.Example
                 mails.InsertEDMMailsDAL(new EDMMails { MailEmail = "sales@kjfilter.example", UserId = 1, GroupID = groupId });
             foreach (EDMMailGroup g in groups.GetAllEDMMailGroupDAL())
                 Console.WriteLine("mail group " + g.GroupId + ": " + g.GroupName);
-            foreach (EDMMails m in mails.GetEDMMailsByWhereDAL("select * from EDMMails where group_id=" + groupId))
+            foreach (EDMMails m in mails.GetAllEDMMailsDAL().Where(m => m.GroupID == groupId))
                 Console.WriteLine("  address " + m.MailEmail);
 
             var keywords = new KeywordsDAL();
-            if (!keywords.GetAllKeywordsDAL().Any(k => k.KeyName == "净水器"))
-                keywords.InsertKeywordsDAL(new Keywords { KeyID = keywords.GetAllKeywordsDAL().Count + 1, KeyName = "净水器" });
+            var stored = keywords.GetAllKeywordsDAL();
+            if (!stored.Any(k => k.KeyName == "净水器"))
+                keywords.InsertKeywordsDAL(new Keywords { KeyID = stored.Count + 1, KeyName = "净水器" });
             foreach (Keywords k in keywords.GetAllKeywordsDAL())
                 Console.WriteLine("keyword " + k.KeyID + ": " + k.KeyName);
 
             new BaiduResult().AccordingURLGetResultList("http://www.baidu.com/s?wd=净水器", "<div id=\"container\">", "</div>", new RichTextBox(), "净水器");
-            foreach (KeywordsRank r in new KeywordsRankDAL().GetKeywordsRankByWhereDAL("select * from KeywordsRank where key_name='净水器' order by rank_id"))
+            foreach (KeywordsRank r in new KeywordsRankDAL().GetAllKeywordsRankDAL().Where(r => r.KeyName == "净水器").OrderBy(r => r.RankID))
                 Console.WriteLine("  Baidu rank " + r.RankNum + ": " + r.WebUrl);
         }
     }

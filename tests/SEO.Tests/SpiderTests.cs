@@ -19,8 +19,9 @@ namespace SEO.Tests
 
         static string[] Ranks(string keyword)
         {
-            return DBSQLiteHelper.GetTable("select rank_num, web_url, cached_date, industry_id from KeywordsRank where se_type='百度' and key_name='" + keyword + "' order by rank_id")
-                .Rows.Cast<System.Data.DataRow>().Select(r => string.Join(" ", r.ItemArray)).ToArray();
+            return DBSQLiteHelper.GetTable("select key_name, se_type, rank_num, web_url, cached_date, industry_id from KeywordsRank order by rank_id")
+                .Rows.Cast<System.Data.DataRow>().Where(r => r[0].Equals(keyword) && r[1].Equals("百度"))
+                .Select(r => string.Join(" ", r.ItemArray.Skip(2))).ToArray();
         }
 
         [Fact]
@@ -143,7 +144,6 @@ namespace SEO.Tests
         [Fact]
         public void EmailSpidersStoreEachAddressOnce()
         {
-            var rb = this.rb;
             Assert.Equal(new[] { "support@fxbroker-one.example soso", "kefu@fxbroker-two.example soso" },
                 Emails(() => ESSoso.AccordingURLGetNewsList("http://www.soso.com/q?w=外汇", "<ol>", "</ol>", rb, "1", "2", "soso", 1, "gb2312", false)));
             Assert.Equal(new[] { "sales@kjfilter.example sogou", "info@lvyuan-water.example sogou" },
