@@ -460,6 +460,7 @@ namespace SEO.Spider
                     strCompanyHtmlCode = strGetHtmlCode;
                 }
 
+                string strPageHtmlCode = strGetHtmlCode;
                 strGetHtmlCode = strGetHtmlCode.Replace("聯繫我們", "联系我们");
                 strGetHtmlCode = strGetHtmlCode.Replace("contact", "联系我们");
                 strGetHtmlCode = strGetHtmlCode.Replace("contactus", "联系我们");
@@ -469,7 +470,7 @@ namespace SEO.Spider
                 {
                     strCompanyEncode = "gb2312";
 
-                    strCompanyHtmlCode = strGetHtmlCode;
+                    strCompanyHtmlCode = strPageHtmlCode;
                     reg = new Regex("<title>(?<content>[\\s\\S]*)?</title>", RegexOptions.Singleline);
                     strCompanyname = reg.Match(strCompanyHtmlCode).Result("${content}");
                 }

@@ -62,8 +62,8 @@ namespace SEO.Spider
                 for (int i = 0; i <strGetResults.Length; i++)
                 {
                     string strResult = strGetResults[i].ToString();
-                    // Rows that contain "vary" are skipped and not saved.
-                    if (strResult.Contains("vary"))
+                    // Rows that contain "vary", and the empty row after the last "$", are skipped and not saved.
+                    if (strResult.Contains("vary") || strResult == "")
                     {
                     }
                     else

@@ -38,11 +38,8 @@ namespace SEO.Spider
                         //添加一个新的分组
                         APIInsertGroup("zalvemex-email-group-" + DateTime.Now.ToString("yyyyMMddHHmm"), iUserID);
                     }
-                    else
-                    {
-                        //添加电子邮件
-                        APIInsertEMails(strEmail, iUserID, APIGetMaxGroupID());
-                    }
+                    //添加电子邮件
+                    APIInsertEMails(strEmail, iUserID, APIGetMaxGroupID());
                     iNum++;
                   
                     strEm = strEmail + "," + iUserID + "," + APIGetMaxGroupID() + ",";

@@ -146,14 +146,14 @@ namespace SEO.Spider
                 // which holds the result-count sentence.
                 Regex Regexstart = new Regex("<p id=\"page\">(?<content>[\\s\\S]*)?<div id=\"search\">", RegexOptions.Singleline);
 
-                strCount = Regexstart.Match(strHtml).Result("${content}");
+                strHtml = Regexstart.Match(strHtml).Result("${content}");
 
                 // The second cut takes the text between the result phrase and the count suffix.
                 // For "找到相关结果约1,230,000个" it yields "约1,230,000", and the next line removes 约,
                 // giving "1,230,000".
                 Regex RegexDown = new Regex("找到相关结果(?<content>[\\s\\S]*)?个", RegexOptions.Singleline);
 
-                strCount = RegexDown.Match(strCount).Result("${content}");
+                strCount = RegexDown.Match(strHtml).Result("${content}");
                 strCount = strCount.Replace("约", "");
 
             }
@@ -181,11 +181,11 @@ namespace SEO.Spider
 
                 Regex Regexstart = new Regex("<p id=\"page\">(?<content>[\\s\\S]*)?<div id=\"search\">", RegexOptions.Singleline);
 
-                strCount = Regexstart.Match(strHtml).Result("${content}");
+                strHtml = Regexstart.Match(strHtml).Result("${content}");
 
                 Regex RegexDown = new Regex("找到相关结果(?<content>[\\s\\S]*)?个", RegexOptions.Singleline);
 
-                strCount = RegexDown.Match(strCount).Result("${content}");
+                strCount = RegexDown.Match(strHtml).Result("${content}");
                 strCount = strCount.Replace("约", "");
 
             }
@@ -251,11 +251,11 @@ namespace SEO.Spider
 
                 Regex Regexstart = new Regex("<p id=\"page\">(?<content>[\\s\\S]*)?<div id=\"search\">", RegexOptions.Singleline);
 
-                strCount = Regexstart.Match(strHtml).Result("${content}");
+                strHtml = Regexstart.Match(strHtml).Result("${content}");
 
                 Regex RegexDown = new Regex("找到相关结果(?<content>[\\s\\S]*)?个", RegexOptions.Singleline);
 
-                strCount = RegexDown.Match(strCount).Result("${content}");
+                strCount = RegexDown.Match(strHtml).Result("${content}");
                 strCount = strCount.Replace("约", "");
 
 

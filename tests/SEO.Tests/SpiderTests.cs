@@ -86,6 +86,10 @@ namespace SEO.Tests
         {
             Assert.Equal("0", SearchEnginesResult.GetSogouResultNumByWebsite("www.unknown-site.example"));
             Assert.Equal("0", SearchEnginesResult.GetBaiDuResultNumByLinks("http://www.unknown-site.example/"));
+            // Baidu's page for a host with no pages has the paging paragraph but no count.
+            Assert.Equal("0", SearchEnginesResult.GetBaiDuResultNumByWebsite("www.unknown-site.example"));
+            Assert.Equal("0", SearchEnginesResult.GetBaiDuResultNumByLinks(Baidu + "domain%3Awww.unknown-site.example"));
+            Assert.Equal("0", SearchEnginesResult.GetGoogleResultNumByLinks(Baidu + "domain%3Awww.unknown-site.example"));
             Assert.Null(SearchEnginesResult.GetRestult("www.unknown-site.example"));
             Assert.Equal("-", DomainWhois.GetWhoisRegTime("www.unknown-site.example"));
             Assert.Equal("", IPHelper.GetServerIP("www.unknown-site.example"));
@@ -111,6 +115,11 @@ namespace SEO.Tests
             int next = dal.GetAutoAddNum();
             ad.AccordingURLGetResultList(Baidu + "净水器", Container, "<div id=\"rs\">", rb, "净水器", "百度");
             Assert.Equal(next, dal.GetAutoAddNum());
+
+            // The e-mail comes from the company page as published, though the page's "contact" is read as 联系我们.
+            ad.AccordingURLGetResultList(Baidu + "普洱茶", Container, "<div id=\"rs\">", rb, "普洱茶", "百度");
+            Assert.Contains("contact@puer-house.example", CSDBSQLiteHelper.GetTable("select company_email from Information")
+                .Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
         }
 
         [Fact]
@@ -126,11 +135,13 @@ namespace SEO.Tests
         [Fact]
         public void ProxiesWithANumericPortAreStored()
         {
+            int logged = Support.ErrorLog().Length;
             new CatchProxy().AccordingURLGetResultList("http://www.proxy-list.example/", "<table id=\"proxylist\">", "</table>", rb, "");
             var dal = new ProxyDAL();
             Assert.True(dal.CheckProxyIPIsExist("203.0.113.5"));
             Assert.True(dal.CheckProxyIPIsExist("203.0.113.17"));
             Assert.False(dal.CheckProxyIPIsExist("203.0.113.29"));
+            Assert.DoesNotContain("匹配失败", Support.ErrorLog().Substring(logged));
         }
 
         static string[] Emails(System.Action spider)
@@ -156,6 +167,18 @@ namespace SEO.Tests
             ESSoso.AccordingURLGetNewsList("http://www.soso.com/q?w=外汇", "<ol>", "</ol>", rb, "1", "2", "soso", 1, "gb2312", false);
             Assert.Equal(3, ESDBHelper.GetTable("select * from Emails").Rows.Count);
             Assert.True(new ESEmailsDAL().CheckEmailAddressIsExist("sales@kjfilter.example"));
+        }
+
+        [Fact]
+        public void EmailSpidersHandEveryAddressToTheApiFileOfTheUser()
+        {
+            SEO.Utility.PublicValue.SaveNewsValue(EDMDBHelper.strEDMEMailsConn);
+            SEO.Utility.PublicValue.SavePublicValue("1");
+            ESEmails.iNum = 0;
+            Emails(() => ESSoso.AccordingURLGetNewsList("http://www.soso.com/q?w=外汇", "<ol>", "</ol>", rb, "1", "2", "soso", 1, "gb2312", true));
+            int group = ESEmails.APIGetMaxGroupID();
+            Assert.True(EDMSQLITEEmails.CheckMailEmailsIsExist("support@fxbroker-one.example", group));
+            Assert.True(EDMSQLITEEmails.CheckMailEmailsIsExist("kefu@fxbroker-two.example", group));
         }
     }
 }
