@@ -41,7 +41,7 @@ namespace SEO.DBSqlHelp
 
          public string ConnecitonSEO(string strPath)
         {
-            return strServerConn;
+            return ConnectionSEO();
         }
 
         #region ExecuteSql
@@ -133,9 +133,11 @@ namespace SEO.DBSqlHelp
         {
             SqlConnection cn1 = GetCon();
             SqlDataReader reader = null;
+            bool bOpened = false;
             try
             {
                 cn1.Open();
+                bOpened = true;
                 SqlCommand cmd = new SqlCommand(strSql, cn1);
                 // CloseConnection ties the shared connection's life to this reader. The caller
                 // must dispose the reader, or every later call on this helper will fail to open.
@@ -143,6 +145,11 @@ namespace SEO.DBSqlHelp
             }
             catch (System.Exception ex)
             {
+                // A query that fails after Open closes the connection again, so later calls can open it.
+                if (bOpened)
+                {
+                    cn1.Close();
+                }
                 SEO.Utility.Log.SaveErrorLog("函数输入SQL语句，返回一个SqlDataReader结果集 -> " + ex.Message);
             }
             // Null when opening or executing failed. Callers must check for null before reading.

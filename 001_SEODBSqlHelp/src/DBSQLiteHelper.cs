@@ -108,10 +108,12 @@ namespace SEO.DBSqlHelp
         {
             SQLiteConnection cn1 = GetCon();
             SQLiteDataReader reader = null;
+            bool bOpened = false;
             try
             {
                 cn1.SetPassword(CommonHelper.SQLITEPASSWORD);
                 cn1.Open();
+                bOpened = true;
                 SQLiteCommand cmd = new SQLiteCommand(strSql, cn1);
                 // The connection closes only when the returned reader is disposed, so the caller
                 // owns that disposal.
@@ -119,6 +121,11 @@ namespace SEO.DBSqlHelp
             }
             catch (System.Exception ex)
             {
+                // A query that fails after Open closes the connection again, so later calls can open it.
+                if (bOpened)
+                {
+                    cn1.Close();
+                }
                 SEO.Utility.Log.SaveErrorLog("函数输入SQL语句，返回一个SQLiteDataReader结果集 -> " + ex.Message);
             }
             // Null on failure.

@@ -117,9 +117,11 @@ namespace SEO.DBSqlHelp
         {
             SqlConnection cn1 = GetCon();
             SqlDataReader reader = null;
+            bool bOpened = false;
             try
             {
                 cn1.Open();
+                bOpened = true;
                 SqlCommand cmd = new SqlCommand(strSql, cn1);
                 // CloseConnection hands ownership of the shared connection to the reader, so the
                 // caller must dispose it to free this helper.
@@ -127,6 +129,11 @@ namespace SEO.DBSqlHelp
             }
             catch (System.Exception ex)
             {
+                // A query that fails after Open closes the connection again, so later calls can open it.
+                if (bOpened)
+                {
+                    cn1.Close();
+                }
                 SEO.Utility.Log.SaveErrorLog("函数输入SQL语句，返回一个SqlDataReader结果集 -> " + ex.Message);
             }
             // Null when the connection or the command threw.

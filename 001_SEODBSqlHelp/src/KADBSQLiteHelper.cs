@@ -105,10 +105,12 @@ namespace SEO.DBSqlHelp
         {
             SQLiteConnection cn1 = GetCon();
             SQLiteDataReader reader = null;
+            bool bOpened = false;
             try
             {
                 cn1.SetPassword(CommonHelper.SQLITEPASSWORD);
                 cn1.Open();
+                bOpened = true;
                 SQLiteCommand cmd = new SQLiteCommand(strSql, cn1);
                 // With CloseConnection, disposing the reader closes the shared connection. Until
                 // then this helper cannot open again.
@@ -116,6 +118,11 @@ namespace SEO.DBSqlHelp
             }
             catch (System.Exception ex)
             {
+                // A query that fails after Open closes the connection again, so later calls can open it.
+                if (bOpened)
+                {
+                    cn1.Close();
+                }
                 SEO.Utility.Log.SaveErrorLog("函数输入SQL语句，返回一个SQLiteDataReader结果集 -> " + ex.Message);
             }
             // Null means the error was logged and there is nothing to read.

@@ -104,16 +104,23 @@ namespace SEO.DBSqlHelp
         {
             SQLiteConnection cn1 = GetCon();
             SQLiteDataReader reader = null;
+            bool bOpened = false;
             try
             {
                 cn1.SetPassword(CommonHelper.SQLITEPASSWORD);
                 cn1.Open();
+                bOpened = true;
                 SQLiteCommand cmd = new SQLiteCommand(strSql, cn1);
                 // The reader owns closing the connection, and the caller must dispose it.
                 reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (System.Exception ex)
             {
+                // A query that fails after Open closes the connection again, so later calls can open it.
+                if (bOpened)
+                {
+                    cn1.Close();
+                }
                 SEO.Utility.Log.SaveErrorLog("函数输入SQL语句，返回一个SQLiteDataReader结果集 -> " + ex.Message);
             }
             // Null when opening or execution threw.

@@ -1,5 +1,9 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
 using System.Linq;
 using SEO.DAL;
+using SEO.DBSqlHelp;
 using SEO.Model;
 using Xunit;
 
@@ -9,6 +13,22 @@ namespace SEO.Tests
     public class LocalDalTests
     {
         public LocalDalTests() { Support.Init(); }
+
+        [Fact]
+        public void EachLocalHelperOpensAgainAfterAReaderThatFailed()
+        {
+            var helpers = new (Func<string, SQLiteDataReader> ExReader, Func<string, DataTable> GetTable)[]
+            {
+                (DBSQLiteHelper.ExReader, DBSQLiteHelper.GetTable), (KADBSQLiteHelper.ExReader, KADBSQLiteHelper.GetTable),
+                (ProxyDBSQLiteHelper.ExReader, ProxyDBSQLiteHelper.GetTable), (CSDBSQLiteHelper.ExReader, CSDBSQLiteHelper.GetTable),
+                (ESDBHelper.ExReader, ESDBHelper.GetTable),
+            };
+            foreach (var helper in helpers)
+            {
+                Assert.Null(helper.ExReader("select * from NoSuchTable"));
+                Assert.Single(helper.GetTable("select 1").Rows);
+            }
+        }
 
         [Fact]
         public void KeywordsAreAddedRenamedAndDeleted()
