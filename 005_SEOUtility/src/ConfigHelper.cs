@@ -33,7 +33,7 @@ namespace SEO.Utility
 
             try
             {
-                xElem=(XmlElement)xNode.SelectSingleNode(string.Format("//add[@key='{0}']",strKey));
+                xElem=(XmlElement)xNode.SelectSingleNode(string.Format("add[@key='{0}']",strKey));
                 if(xElem!=null)
                 {
                     xElem.SetAttribute("value",strValue);

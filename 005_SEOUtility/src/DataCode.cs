@@ -47,6 +47,9 @@ namespace  SEO.Utility
                 strDeValue=strDeEnd;
                 if(strDeValue==null)
                 {
+                    // Outside a web request (the desktop program) the failure is reported as null.
+                    if (HttpContext.Current == null)
+                        return null;
                     HttpContext.Current.Response.Redirect("/error.htm");
                 }
                 desde=null;

@@ -17,11 +17,12 @@ namespace SEO.Utility
                 HttpWebResponse hws = (HttpWebResponse)hwr.GetResponse();
                 long lFileSize = hws.ContentLength;
 
-                if (prog != null)
+                // ContentLength is -1 when the server sends no length (a chunked reply); the bar is then left as it is.
+                if (prog != null && lFileSize >= 0)
                    prog.Maximum = (int)lFileSize;
 
-                Stream smRead = hws.GetResponseStream();
-                Stream smWrite = new FileStream(strFilename, FileMode.Create);
+                using Stream smRead = hws.GetResponseStream();
+                using Stream smWrite = new FileStream(strFilename, FileMode.Create);
                 long lTotalRead = 0;
 
                 Byte[] readBytes = new Byte[1024];
@@ -34,7 +35,7 @@ namespace SEO.Utility
                     Application.DoEvents();
 
                     smWrite.Write(readBytes, 0, intSize);
-                    if (prog != null)
+                    if (prog != null && lFileSize >= 0)
                         prog.Value = (int)lTotalRead;
                     intSize = smRead.Read(readBytes, 0, readBytes.Length);
                 }

@@ -48,17 +48,26 @@ namespace SEO.Tests
             listener.Start();
             Task.Run(() =>
             {
-                var context = listener.GetContext();
-                context.Response.ContentLength64 = body.Length;
-                context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
+                foreach (bool chunked in new[] { false, true })
+                {
+                    var context = listener.GetContext();
+                    if (chunked) context.Response.SendChunked = true;
+                    else context.Response.ContentLength64 = body.Length;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
             });
             string file = Path.Combine(Support.Dir, "download.bin");
             var bar = new ProgressBar();
             new Download().DownloadFile("http://127.0.0.1:" + port + "/file", file, bar);
-            listener.Stop();
             Assert.Equal(body, File.ReadAllBytes(file));
             Assert.Equal(body.Length, bar.Value);
+
+            // A chunked reply has no Content-Length: the file is still written.
+            File.Delete(file);
+            new Download().DownloadFile("http://127.0.0.1:" + port + "/file", file, new ProgressBar());
+            listener.Stop();
+            Assert.Equal(body, File.ReadAllBytes(file));
 
             Assert.ThrowsAny<WebException>(() => new Download().DownloadFile("http://127.0.0.1:1/none", file, null));
         }
