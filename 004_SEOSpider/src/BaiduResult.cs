@@ -57,7 +57,7 @@ namespace SEO.Spider
                     string[] strTitleList = strTitle.Split('|');
                     strTitle = strTitleList[0].ToString().Trim();
                     strTitle = StringHelper.CleanHtml(strTitle);
-                    string strCached_Date = strTitleList[1].ToString().Trim();
+                    string strCached_Date = strTitleList.Length > 1 ? strTitleList[1].ToString().Trim() : "";
 
                     PublicValue.SaveMessage(Convert.ToDateTime(DateTime.Now).ToString("MM-dd HH:mm:ss") + " 正在抓取关键词【" + strKeywordsName + "】百度左侧排名数据...");
                     rb.Text = PublicValue.GetMessage();
@@ -142,7 +142,7 @@ namespace SEO.Spider
                     string[] strTitleList = strTitle.Split('|');
                     strTitle = strTitleList[0].ToString().Trim();
                     strTitle = StringHelper.CleanHtml(strTitle);
-                    string strCached_Date = strTitleList[1].ToString().Trim();
+                    string strCached_Date = strTitleList.Length > 1 ? strTitleList[1].ToString().Trim() : "";
 
                     PublicValue.SaveMessage(Convert.ToDateTime(DateTime.Now).ToString("MM-dd HH:mm:ss") + " 正在生成关键词【" + strKeywordsName + "】百度左侧排名数据...");
                     rb.Text = PublicValue.GetMessage();
@@ -171,7 +171,7 @@ namespace SEO.Spider
                         Log.SaveErrorLog("添加KeywordsRank数据到本地Sqlite数据库 -> " + er.Message);
                     }
 
-                    PublicValue.SaveMessage("\r\n" + Convert.ToDateTime(DateTime.Now).ToString("mm:ss") + " 状态：成功" );
+                    PublicValue.SaveMessage("\r\n" + Convert.ToDateTime(DateTime.Now).ToString("mm:ss") + " 状态：" + strStatus);
                     rb.Text = PublicValue.GetMessage();
                 }
             }
@@ -204,7 +204,7 @@ namespace SEO.Spider
                     string[] strTitleList = strTitle.Split('|');
                     strTitle = strTitleList[0].ToString().Trim();
                     strTitle = StringHelper.CleanHtml(strTitle);
-                    string strCached_Date = strTitleList[1].ToString().Trim();
+                    string strCached_Date = strTitleList.Length > 1 ? strTitleList[1].ToString().Trim() : "";
 
                     PublicValue.SaveMessage(Convert.ToDateTime(DateTime.Now).ToString("MM-dd HH:mm:ss") + " 正在生成关键词【" + strKeywordsName + "】百度左侧排名数据...");
                     rb.Text = PublicValue.GetMessage();
@@ -217,7 +217,8 @@ namespace SEO.Spider
                     rb.Text = PublicValue.GetMessage();
                 }
 
-                strAllResult = strAllResult.Substring(0, strAllResult.Length - 1) + "@";
+                // The last ";" gives way to "@"; a page without results gives a file holding "@" alone.
+                strAllResult = strAllResult.TrimEnd(';') + "@";
 
                 try
                 {
@@ -289,7 +290,7 @@ namespace SEO.Spider
                     string[] strTitleList = strTitle.Split('|');
                     strTitle = strTitleList[0].ToString().Trim();
                     strTitle = StringHelper.CleanHtml(strTitle);
-                    string strCached_Date = strTitleList[1].ToString().Trim();
+                    string strCached_Date = strTitleList.Length > 1 ? strTitleList[1].ToString().Trim() : "";
 
                     PublicValue.SaveMessage(Convert.ToDateTime(DateTime.Now).ToString("MM-dd HH:mm:ss") + " 正在生成关键词【" + strKeywordsName + "】百度左侧排名数据...");
                     rb.Text = PublicValue.GetMessage();

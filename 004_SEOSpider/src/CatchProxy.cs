@@ -62,14 +62,13 @@ namespace SEO.Spider
                 for (int i = 0; i <strGetResults.Length; i++)
                 {
                     string strResult = strGetResults[i].ToString();
-                    // Rows that contain "vary", and the empty row after the last "$", are skipped and not saved.
-                    if (strResult.Contains("vary") || strResult == "")
+                    // Rows that contain "vary", the empty row after the last "$", and rows with fewer
+                    // than two cells (no "|") are skipped and not saved.
+                    if (strResult.Contains("vary") || strResult == "" || !strResult.Contains("|"))
                     {
                     }
                     else
                     {
-                        // A row with fewer than two cells throws here; the outer catch logs it,
-                        // and the rows after it are not processed.
                         string[] strResults = strResult.Split('|');
                         string proxyIP = strResults[0];
                         string port = strResults[1];

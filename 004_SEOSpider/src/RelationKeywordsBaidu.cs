@@ -130,6 +130,11 @@ namespace SEO.Spider
 
                                     SEO.BLL.RelationKeywordsBLL BLLRelationKeywords = new SEO.BLL.RelationKeywordsBLL();
                                     BLLRelationKeywords.InsertRelationKeywordsBLL(modelRelationKeywords);
+                                    strMessages = "成功加入！";
+                                }
+                                else
+                                {
+                                    strMessages = "不含关键词，未加入！";
                                 }
                             }
                             else
@@ -141,9 +146,8 @@ namespace SEO.Spider
 
                                 SEO.BLL.RelationKeywordsBLL BLLRelationKeywords = new SEO.BLL.RelationKeywordsBLL();
                                 BLLRelationKeywords.InsertRelationKeywordsBLL(modelRelationKeywords);
+                                strMessages = "成功加入！";
                             }
-                            
-                            strMessages = "成功加入！";
                         }
                     }
                     catch (Exception ex)

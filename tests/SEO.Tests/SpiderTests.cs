@@ -37,6 +37,10 @@ namespace SEO.Tests
             new BaiduResult().AccordingURLGetSearchResultsForDay(Baidu + "净水器", Container, "</div>", rb, "净水器", "");
             Assert.Equal(day + 2, new KeywordsDayDAL().GetAutoAddNum());
             Assert.Equal(rank + 2, new KeywordsDayRankRankDAL().GetAutoAddNum());
+
+            // A result without a date is stored with an empty date, and the results after it too.
+            new BaiduResult().GetSearchResultsByLinks("<span class=\"g\">www.nodate.example/</span><span class=\"g\">www.dated.example/ 2026-12-19</span>", rb, "无日期");
+            Assert.Equal(new[] { "1 www.nodate.example/  0", "2 www.dated.example/ 2026-12-19 0" }, Ranks("无日期"));
         }
 
         [Fact]
