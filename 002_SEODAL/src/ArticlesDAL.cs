@@ -33,10 +33,10 @@ namespace SEO.DAL
 
             try
             {
-                SqlConnection cnn = new SqlConnection(DBHelper.ConnectionDalvaRa());
+                using SqlConnection cnn = new SqlConnection(DBHelper.ConnectionDalvaRa());
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                SqlDataReader sdr = cmd.ExecuteReader();
+                using SqlDataReader sdr = cmd.ExecuteReader();
                 while (sdr.Read())
                 {
                     Articles tb = new Articles();
@@ -74,10 +74,10 @@ namespace SEO.DAL
 
             try
             {
-                SqlConnection cnn = new SqlConnection(DBHelper.ConnectionDalvaRa());
+                using SqlConnection cnn = new SqlConnection(DBHelper.ConnectionDalvaRa());
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                SqlDataReader sdr = cmd.ExecuteReader();
+                using SqlDataReader sdr = cmd.ExecuteReader();
                 while (sdr.Read())
                 {
                     Articles tb = new Articles();
@@ -173,10 +173,10 @@ namespace SEO.DAL
             try
             {
                 dgv.AutoGenerateColumns = false;
-                SqlConnection cnn = new SqlConnection(DBHelper.ConnectionDalvaRa());
+                using SqlConnection cnn = new SqlConnection(DBHelper.ConnectionDalvaRa());
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                SqlDataAdapter da = new SqlDataAdapter(cmd);
+                using SqlDataAdapter da = new SqlDataAdapter(cmd);
                 DataSet ds = new DataSet();
                 da.Fill(ds, "Articles");
 

@@ -33,10 +33,10 @@ namespace SEO.DAL
 
             try
             {
-                SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                SqlDataReader sdr = cmd.ExecuteReader();
+                using SqlDataReader sdr = cmd.ExecuteReader();
                 while (sdr.Read())
                 {
                     EDMMailContent tb = new EDMMailContent();
@@ -73,10 +73,10 @@ namespace SEO.DAL
 
             try
             {
-                SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                SqlDataReader sdr = cmd.ExecuteReader();
+                using SqlDataReader sdr = cmd.ExecuteReader();
                 while (sdr.Read())
                 {
                     EDMMailContent tb = new EDMMailContent();
@@ -195,10 +195,10 @@ namespace SEO.DAL
             {
                 int j = 1;
                 dgv.AutoGenerateColumns = false;
-                SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                SqlDataAdapter da = new SqlDataAdapter(cmd);
+                using SqlDataAdapter da = new SqlDataAdapter(cmd);
                 DataSet ds = new DataSet();
                 da.Fill(ds, "EDMMailContent");
 
@@ -244,13 +244,13 @@ namespace SEO.DAL
             int strMailGroupNum = 0;
             try
             {
-                SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 cnn.Open();
 
                 string strSql = "select top 1 content_id from EDMMailContent order by content_id desc";
 
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                SqlDataReader sdr = cmd.ExecuteReader();
+                using SqlDataReader sdr = cmd.ExecuteReader();
                 if (sdr.Read())
                 {
                     strMailGroupNum = int.Parse(sdr["content_id"].ToString()) + 1;
@@ -279,14 +279,14 @@ namespace SEO.DAL
             bool bReturn = false;
             try
             {
-                SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 cnn.Open();
 
                 string strSql = "select content_id from EDMMailContent where mail_title=@mailTitle";
 
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
                 cmd.Parameters.AddWithValue("@mailTitle", strEmail ?? "");
-                SqlDataReader sdr = cmd.ExecuteReader();
+                using SqlDataReader sdr = cmd.ExecuteReader();
                 if (sdr.Read())
                 {
                     bReturn = true;
@@ -336,14 +336,14 @@ namespace SEO.DAL
             try
             {
                 int j = 1;
-                SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 cnn.Open();
 
                 string strSql = "SELECT * FROM EDMMailContent WHERE  (user_id = @userId) ORDER BY content_id";
 
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
                 cmd.Parameters.AddWithValue("@userId", strUserID ?? "");
-                SqlDataReader sdr = cmd.ExecuteReader();
+                using SqlDataReader sdr = cmd.ExecuteReader();
                 while (sdr.Read())
                 {
                     string strTitle = sdr["mail_title"].ToString();

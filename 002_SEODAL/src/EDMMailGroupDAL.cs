@@ -33,10 +33,10 @@ namespace SEO.DAL
 
             try
             {
-                SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                SqlDataReader sdr = cmd.ExecuteReader();
+                using SqlDataReader sdr = cmd.ExecuteReader();
                 while (sdr.Read())
                 {
                     EDMMailGroup tb = new EDMMailGroup();
@@ -71,10 +71,10 @@ namespace SEO.DAL
 
             try
             {
-                SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                SqlDataReader sdr = cmd.ExecuteReader();
+                using SqlDataReader sdr = cmd.ExecuteReader();
                 while (sdr.Read())
                 {
                     EDMMailGroup tb = new EDMMailGroup();
@@ -189,10 +189,10 @@ namespace SEO.DAL
             try
             {
                 dgv.AutoGenerateColumns = false;
-                SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                SqlDataAdapter da = new SqlDataAdapter(cmd);
+                using SqlDataAdapter da = new SqlDataAdapter(cmd);
                 DataSet ds = new DataSet();
                 da.Fill(ds, "EDMMailGroup");
 
@@ -237,14 +237,14 @@ namespace SEO.DAL
             bool bReturn = false;
             try
             {
-                SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 cnn.Open();
 
                 string strSql = "select group_id from EDMMailGroup where group_name=@groupName";
 
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
                 cmd.Parameters.AddWithValue("@groupName", strGroupName ?? "");
-                SqlDataReader sdr = cmd.ExecuteReader();
+                using SqlDataReader sdr = cmd.ExecuteReader();
                 if (sdr.Read())
                 {
                     bReturn = true;
@@ -269,13 +269,13 @@ namespace SEO.DAL
         /// </summary>
         public void FillDataToComboBox(ComboBox cb, string TableName, string strValue)
         {
-            SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+            using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
             cnn.Open();
 
             string strSql = "select " + strValue + " from " + TableName;
 
             SqlCommand cmd = new SqlCommand(strSql, cnn);
-            SqlDataReader sdr = cmd.ExecuteReader();
+            using SqlDataReader sdr = cmd.ExecuteReader();
             while (sdr.Read())
             {
                 string strTitle = sdr[strValue].ToString();
@@ -295,7 +295,7 @@ namespace SEO.DAL
         {
             int strMailGroupID = 0;
 
-            SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+            using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
             cnn.Open();
 
             string strSql = "select group_id from EDMMailGroup where group_name=@groupName and user_id=@userId";
@@ -303,7 +303,7 @@ namespace SEO.DAL
             SqlCommand cmd = new SqlCommand(strSql, cnn);
             cmd.Parameters.AddWithValue("@groupName", strGroupName ?? "");
             cmd.Parameters.AddWithValue("@userId", strUserID ?? "");
-            SqlDataReader sdr = cmd.ExecuteReader();
+            using SqlDataReader sdr = cmd.ExecuteReader();
             if (sdr.Read())
             {
                 strMailGroupID = int.Parse(sdr["group_id"].ToString());

@@ -33,10 +33,10 @@ namespace SEO.DAL
 
             try
             {
-                SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                SqlDataReader sdr = cmd.ExecuteReader();
+                using SqlDataReader sdr = cmd.ExecuteReader();
                 while (sdr.Read())
                 {
                     EDMMailHistory tb = new EDMMailHistory();                    
@@ -72,10 +72,10 @@ namespace SEO.DAL
 
             try
             {
-                SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                SqlDataReader sdr = cmd.ExecuteReader();
+                using SqlDataReader sdr = cmd.ExecuteReader();
                 while (sdr.Read())
                 {
                     EDMMailHistory tb = new EDMMailHistory();
@@ -171,10 +171,10 @@ namespace SEO.DAL
             try
             {
                 dgv.AutoGenerateColumns = false;
-                SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 cnn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                SqlDataAdapter da = new SqlDataAdapter(cmd);
+                using SqlDataAdapter da = new SqlDataAdapter(cmd);
                 DataSet ds = new DataSet();
                 da.Fill(ds, "EDMMailHistory");
 

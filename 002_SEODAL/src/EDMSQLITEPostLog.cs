@@ -37,7 +37,7 @@ namespace SEO.DAL
             try
             {
                 //初始化并打开连接
-                SQLiteConnection conn2 = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
+                using SQLiteConnection conn2 = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
                 conn2.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn2.Open();
 
@@ -75,7 +75,7 @@ namespace SEO.DAL
             try
             {
                 //初始化并打开连接
-                SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
+                using SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
 
@@ -106,7 +106,7 @@ namespace SEO.DAL
             try
             {
                 //初始化并打开连接
-                SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
+                using SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 // Removes every row with no condition. After this, GetAutoAddNum starts again at
@@ -135,13 +135,13 @@ namespace SEO.DAL
             try
             {
                 //初始化并打开连接
-                SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
+                using SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 string strSql = "select log_id from PostLog order by log_id desc limit 1";
                 //执行SQL语句并返回结果集
                 SQLiteCommand comm = new SQLiteCommand(strSql, conn);
-                SQLiteDataReader sdr = comm.ExecuteReader();
+                using SQLiteDataReader sdr = comm.ExecuteReader();
                 //遍历结果集
                 if (sdr.Read())
                 {
@@ -185,7 +185,7 @@ namespace SEO.DAL
                 chart.Series["Series3"].Points.Clear();    //清空发送失败图表
 
                 //初始化并打开连接
-                SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
+                using SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 // strWhere is inserted between the table name and GROUP BY with no space added
@@ -194,7 +194,7 @@ namespace SEO.DAL
                 // count.
                 string strSql = "SELECT strftime('%Y-%m-%d', add_date) AS gdate, COUNT(log_id) AS cnum FROM PostLog " + strWhere + "GROUP BY strftime('%Y-%m-%d', add_date)";
                 SQLiteCommand comm = new SQLiteCommand(strSql, conn);
-                SQLiteDataReader sdr = comm.ExecuteReader();
+                using SQLiteDataReader sdr = comm.ExecuteReader();
                 while (sdr.Read())
                 {
                     //读取每次查询的数据
@@ -230,7 +230,7 @@ namespace SEO.DAL
                 }
                 chart.Series["Series1"].Color = Color.FromArgb(150, 203, 40);
                 chart.Series["Series1"].BorderWidth = 3;
-                chart.Series["Series1"].ChartType = SeriesChartType.FastLine;
+                chart.Series["Series1"].ChartType = SeriesChartType.Line;
 
                 //图标系列2
                 chart.Series["Series2"].IsVisibleInLegend = true;
@@ -246,7 +246,7 @@ namespace SEO.DAL
                 }
                 chart.Series["Series2"].Color = Color.FromArgb(255, 70, 31);
                 chart.Series["Series2"].BorderWidth = 3;
-                chart.Series["Series2"].ChartType = SeriesChartType.FastLine;
+                chart.Series["Series2"].ChartType = SeriesChartType.Line;
 
                 //图标系列3
                 chart.Series["Series3"].IsVisibleInLegend = true;
@@ -262,7 +262,7 @@ namespace SEO.DAL
                 }
                 chart.Series["Series3"].Color = Color.FromArgb(22, 133, 169);
                 chart.Series["Series3"].BorderWidth = 3;
-                chart.Series["Series3"].ChartType = SeriesChartType.FastLine;
+                chart.Series["Series3"].ChartType = SeriesChartType.Line;
 
                 //横坐标网格线颜色
                 chart.ChartAreas[0].AxisX.MajorGrid.LineColor = Color.FromArgb(247, 227, 173);
@@ -306,7 +306,7 @@ namespace SEO.DAL
             try
             {
                 //初始化并打开连接
-                SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
+                using SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 // strDate is compared as text to strftime('%Y-%m-%d', add_date), so it must be the
@@ -317,7 +317,7 @@ namespace SEO.DAL
                 SQLiteCommand comm = new SQLiteCommand(strSql, conn);
                 comm.Parameters.AddWithValue("@log_type", strPostStatus ?? "");
                 comm.Parameters.AddWithValue("@gdate", strDate ?? "");
-                SQLiteDataReader sdr = comm.ExecuteReader();
+                using SQLiteDataReader sdr = comm.ExecuteReader();
                 //遍历结果集
                 if (sdr.Read())
                 {
@@ -350,12 +350,12 @@ namespace SEO.DAL
                 // Row numbers start at 1 because the header line uses 0 in that column.
                 int iNum = 1;
                 //初始化并打开连接
-                SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
+                using SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 string strSql = "SELECT strftime('%Y-%m-%d', add_date) AS gdate, COUNT(log_id) AS cnum FROM PostLog GROUP BY strftime('%Y-%m-%d', add_date)";
                 SQLiteCommand comm = new SQLiteCommand(strSql, conn);
-                SQLiteDataReader sdr = comm.ExecuteReader();
+                using SQLiteDataReader sdr = comm.ExecuteReader();
                 while (sdr.Read())
                 {
                     //读取每次查询的数据
@@ -399,11 +399,11 @@ namespace SEO.DAL
                 // success and fail counts are fetched per day while the file is written.
                 int iNum = 1;
                 //初始化并打开连接
-                SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
+                using SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 string strSql = "SELECT strftime('%Y-%m-%d', add_date) AS gdate, COUNT(log_id) AS cnum FROM PostLog GROUP BY strftime('%Y-%m-%d', add_date)";
-                SQLiteDataAdapter adap = new SQLiteDataAdapter(strSql, conn);
+                using SQLiteDataAdapter adap = new SQLiteDataAdapter(strSql, conn);
                 DataSet ds = new DataSet();
                 adap.Fill(ds, "History");
 
@@ -442,10 +442,14 @@ namespace SEO.DAL
                 //关闭文件写入流
                 m_streamWriter.Close();
 
-                HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=" + System.Web.HttpContext.Current.Server.UrlEncode(strFile));
-                HttpContext.Current.Response.ContentType = "application/ms-excel";
-                HttpContext.Current.Response.WriteFile(strFile);
-                HttpContext.Current.Response.End();
+                // Only a web request is sent the file; the desktop program keeps it at strFile.
+                if (HttpContext.Current != null)
+                {
+                    HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=" + System.Web.HttpContext.Current.Server.UrlEncode(strFile));
+                    HttpContext.Current.Response.ContentType = "application/ms-excel";
+                    HttpContext.Current.Response.WriteFile(strFile);
+                    HttpContext.Current.Response.End();
+                }
 
                 //关闭并释放资源
                 adap.Dispose();

@@ -25,10 +25,10 @@ namespace SEO.DAL
 
             try
             {
-                SqlConnection read_conn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection read_conn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 read_conn.Open();
                 SqlCommand read_command = new SqlCommand(strSql, read_conn);
-                SqlDataReader read_reader = read_command.ExecuteReader();
+                using SqlDataReader read_reader = read_command.ExecuteReader();
 
                 while (read_reader.Read())
                 {
@@ -62,10 +62,10 @@ namespace SEO.DAL
 
             try
             {
-                SqlConnection read_conn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection read_conn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 read_conn.Open();
                 SqlCommand read_command = new SqlCommand(strSql, read_conn);
-                SqlDataReader read_reader = read_command.ExecuteReader();
+                using SqlDataReader read_reader = read_command.ExecuteReader();
 
                 while (read_reader.Read())
                 {
@@ -166,10 +166,10 @@ namespace SEO.DAL
             try
             {
                 dgv.AutoGenerateColumns = false;
-                SqlConnection conn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection conn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 conn.Open();
                 SqlCommand cmd = new SqlCommand(strSql, conn);
-                SqlDataAdapter adapter = new SqlDataAdapter(cmd);
+                using SqlDataAdapter adapter = new SqlDataAdapter(cmd);
                 DataSet ds = new DataSet();
                 adapter.Fill(ds, "EDMUsers");
 
@@ -199,11 +199,11 @@ namespace SEO.DAL
 
             try
             {
-                SqlConnection read_conn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection read_conn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 read_conn.Open();
                 string strSql = "select top 1 user_id from EDMUsers order by user_id desc";
                 SqlCommand read_command = new SqlCommand(strSql, read_conn);
-                SqlDataReader read_reader = read_command.ExecuteReader();
+                using SqlDataReader read_reader = read_command.ExecuteReader();
 
                 if (read_reader.Read())
                 {
@@ -235,12 +235,12 @@ namespace SEO.DAL
 
             try
             {
-                SqlConnection read_conn = new SqlConnection(EDMDBHelper.ConnectionEDM());
+                using SqlConnection read_conn = new SqlConnection(EDMDBHelper.ConnectionEDM());
                 read_conn.Open();
                 string strSql = "select user_id from EDMUsers where user_name=@user_name";
                 SqlCommand read_command = new SqlCommand(strSql, read_conn);
                 read_command.Parameters.AddWithValue("@user_name", strUserName ?? "");
-                SqlDataReader read_reader = read_command.ExecuteReader();
+                using SqlDataReader read_reader = read_command.ExecuteReader();
 
                 if (read_reader.Read())
                 {

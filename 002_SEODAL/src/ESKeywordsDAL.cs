@@ -40,14 +40,14 @@ namespace SEO.DAL
             try
             {
                 //初始化连接，并打开
-                SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
+                using SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
                 // SetPassword is called before Open because the database file is encrypted and
                 // Open uses the key set here.
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 //执行SQL语句并返回结果集
                 SQLiteCommand comm = new SQLiteCommand(strSql, conn);
-                SQLiteDataReader sdr = comm.ExecuteReader();
+                using SQLiteDataReader sdr = comm.ExecuteReader();
                 //遍历结果集
                 while (sdr.Read())
                 {
@@ -90,12 +90,12 @@ namespace SEO.DAL
             try
             {
                 //初始化并打开连接
-                SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
+                using SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 //执行SQL语句并返回结果集
                 SQLiteCommand comm = new SQLiteCommand(strSql, conn);
-                SQLiteDataReader sdr = comm.ExecuteReader();
+                using SQLiteDataReader sdr = comm.ExecuteReader();
                 //遍历结果集
                 while (sdr.Read())
                 {
@@ -205,12 +205,12 @@ namespace SEO.DAL
                 // it, each matched to a table column through its DataPropertyName.
                 dgv.AutoGenerateColumns = false;
                 //初始化并打开连接
-                SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
+                using SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 //执行SQL语句并返回结果集
                 SQLiteCommand sc = new SQLiteCommand(strSql, conn);
-                SQLiteDataAdapter adap = new SQLiteDataAdapter(sc);
+                using SQLiteDataAdapter adap = new SQLiteDataAdapter(sc);
                 DataSet ds = new DataSet();
                 // The filled table is named Keywords in the DataSet so that the lines below can
                 // find it by that name.
@@ -263,7 +263,7 @@ namespace SEO.DAL
             try
             {
                 //初始化并打开连接
-                SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
+                using SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 // limit 0,1 is SQLite's offset,count form, so with the descending order only the
@@ -271,7 +271,7 @@ namespace SEO.DAL
                 string strSql = "SELECT key_id FROM Keywords ORDER BY key_id DESC limit 0,1";
                 //执行SQL语句并返回结果集
                 SQLiteCommand comm = new SQLiteCommand(strSql, conn);
-                SQLiteDataReader sdr = comm.ExecuteReader();
+                using SQLiteDataReader sdr = comm.ExecuteReader();
                 //遍历结果集
                 if (sdr.Read())
                 {
@@ -304,7 +304,7 @@ namespace SEO.DAL
             try
             {
                 //初始化并打开连接
-                SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
+                using SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 //定义SQL语句
@@ -314,7 +314,7 @@ namespace SEO.DAL
                 // The match on key_name is exact and uses a bound parameter, so quotes in the
                 // keyword need no escaping. A null keyword is searched as an empty string.
                 comm.Parameters.AddWithValue("@key_name", strKeyword ?? "");
-                SQLiteDataReader sdr = comm.ExecuteReader();
+                using SQLiteDataReader sdr = comm.ExecuteReader();
                 //遍历结果集
                 if (sdr.Read())
                 {
@@ -346,7 +346,7 @@ namespace SEO.DAL
             try
             {
                 //初始化并打开连接
-                SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
+                using SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 //定义SQL语句
@@ -354,8 +354,8 @@ namespace SEO.DAL
                 //执行SQL语句
                 SQLiteCommand comm = new SQLiteCommand(strSql, conn);
                 // Sets catch_status to 1, which BindESKeywordsDAL shows as collected. An iKeyID
-                // that matches no row changes nothing and raises no error.
-                comm.ExecuteNonQuery();
+                // that matches no row changes nothing and gives false.
+                bIsExist = comm.ExecuteNonQuery() > 0;
                 //关闭连接
                 conn.Close();
             }
@@ -377,7 +377,7 @@ namespace SEO.DAL
             try
             {
                 //初始化并打开连接
-                SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
+                using SQLiteConnection conn = new SQLiteConnection(ESDBHelper.ConnectionEmailSearch());
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 //定义SQL语句
@@ -387,7 +387,7 @@ namespace SEO.DAL
                 // Every row whose key_name equals the keyword is marked, so duplicate names are
                 // all updated together. A null keyword is matched as an empty string.
                 comm.Parameters.AddWithValue("@key_name", strKeyword ?? "");
-                comm.ExecuteNonQuery();
+                bIsExist = comm.ExecuteNonQuery() > 0;
                 //关闭连接
                 conn.Close();
             }

@@ -25,11 +25,11 @@ namespace SEO.DAL
 
             try
             {
-                SQLiteConnection read_conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
+                using SQLiteConnection read_conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
                 read_conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 read_conn.Open();
                 SQLiteCommand read_command = new SQLiteCommand(strSql, read_conn);
-                SQLiteDataReader read_reader = read_command.ExecuteReader();
+                using SQLiteDataReader read_reader = read_command.ExecuteReader();
 
                 while (read_reader.Read())
                 {
@@ -60,11 +60,11 @@ namespace SEO.DAL
 
             try
             {
-                SQLiteConnection read_conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
+                using SQLiteConnection read_conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
                 read_conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 read_conn.Open();
                 SQLiteCommand read_command = new SQLiteCommand(strSql, read_conn);
-                SQLiteDataReader read_reader = read_command.ExecuteReader();
+                using SQLiteDataReader read_reader = read_command.ExecuteReader();
 
                 while (read_reader.Read())
                 {
@@ -160,11 +160,11 @@ namespace SEO.DAL
             try
             {
                 dgv.AutoGenerateColumns = false;
-                SQLiteConnection conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
+                using SQLiteConnection conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 SQLiteCommand cmd = new SQLiteCommand(strSql, conn);
-                SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd);
+                using SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd);
                 DataSet ds = new DataSet();
                 adapter.Fill(ds, "Keywords");
 

@@ -25,11 +25,11 @@ namespace SEO.DAL
 
             try
             {
-                SQLiteConnection read_conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
+                using SQLiteConnection read_conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
                 read_conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 read_conn.Open();
                 SQLiteCommand read_command = new SQLiteCommand(strSql, read_conn);
-                SQLiteDataReader read_reader = read_command.ExecuteReader();
+                using SQLiteDataReader read_reader = read_command.ExecuteReader();
 
                 while (read_reader.Read())
                 {
@@ -63,11 +63,11 @@ namespace SEO.DAL
 
             try
             {
-                SQLiteConnection read_conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
+                using SQLiteConnection read_conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
                 read_conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 read_conn.Open();
                 SQLiteCommand read_command = new SQLiteCommand(strSql, read_conn);
-                SQLiteDataReader read_reader = read_command.ExecuteReader();
+                using SQLiteDataReader read_reader = read_command.ExecuteReader();
 
                 while (read_reader.Read())
                 {
@@ -170,11 +170,11 @@ namespace SEO.DAL
             try
             {
                 dgv.AutoGenerateColumns = false;
-                SQLiteConnection conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
+                using SQLiteConnection conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
                 conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 conn.Open();
                 SQLiteCommand cmd = new SQLiteCommand(strSql, conn);
-                SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd);
+                using SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd);
                 DataSet ds = new DataSet();
                 adapter.Fill(ds, "KeywordsRank");
 
@@ -219,12 +219,12 @@ namespace SEO.DAL
 
             try
             {
-                SQLiteConnection read_conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
+                using SQLiteConnection read_conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
                 read_conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 read_conn.Open();
                 string strSql = "select rank_id from KeywordsRank order by rank_id desc limit 1";
                 SQLiteCommand read_command = new SQLiteCommand(strSql, read_conn);
-                SQLiteDataReader read_reader = read_command.ExecuteReader();
+                using SQLiteDataReader read_reader = read_command.ExecuteReader();
 
                 if (read_reader.Read())
                 {
@@ -256,13 +256,13 @@ namespace SEO.DAL
 
             try
             {
-                SQLiteConnection read_conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
+                using SQLiteConnection read_conn = new SQLiteConnection(DBSQLiteHelper.ConnectionSQLite());
                 read_conn.SetPassword(CommonHelper.SQLITEPASSWORD);
                 read_conn.Open();
                 string strSql = "select rank_id from KeywordsRank where web_url=@web_url";
                 SQLiteCommand read_command = new SQLiteCommand(strSql, read_conn);
                 read_command.Parameters.AddWithValue("@web_url", strURL ?? "");
-                SQLiteDataReader read_reader = read_command.ExecuteReader();
+                using SQLiteDataReader read_reader = read_command.ExecuteReader();
 
                 if (read_reader.Read())
                 {
