@@ -20,8 +20,7 @@ namespace  SEO.Utility
                 desEn.InputString =strEnValue;
                 desEn.EncryptKey =strEnKey;
                 desEn.DesEncrypt ();
-                string strEnd=desEn.OutString;
-                strEnValue=strEnd;
+                strEnValue=desEn.OutString;
                 desEn = null;
             }
             return strEnValue;
@@ -43,8 +42,7 @@ namespace  SEO.Utility
                 desde.DecryptKey=strDeKey;
                 desde.DesDecrypt ();
 
-                string strDeEnd=desde.OutString;
-                strDeValue=strDeEnd;
+                strDeValue=desde.OutString;
                 if(strDeValue==null)
                 {
                     // Outside a web request (the desktop program) the failure is reported as null.
