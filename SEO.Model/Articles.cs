@@ -39,7 +39,7 @@ namespace SEO.Model
         /// </summary>
         public int ArticleId
         {
-            // Article record. Fields are declared after the properties and start at defaults: null
+            // Article record. The fields above start at defaults: null
             // strings, 0 ints.
             get { return m_ArticleId; }
             set { m_ArticleId = value; }

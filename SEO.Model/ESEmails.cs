@@ -3,11 +3,6 @@
  * came from. All fields start at 0 or an empty string, so no property returns null unless a caller
  * sets it to null.
  */
-#region
-
-
-#endregion
-
 namespace SEO.Model
 {
     /// <summary>

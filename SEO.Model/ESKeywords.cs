@@ -2,11 +2,6 @@
  * Holds one keyword with an id, a name and a CatchStatus string. The fields have no initializers,
  * so the id starts at zero and the name and status start null.
  */
-#region
-
-
-#endregion
-
 namespace SEO.Model
 {
     /// <summary>

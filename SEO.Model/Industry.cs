@@ -2,11 +2,6 @@
  * Describes one industry entry with an id, a name and a ParentID; the fields default to 0 and an
  * empty string.
  */
-#region
-
-
-#endregion
-
 namespace SEO.Model
 {
     /// <summary>

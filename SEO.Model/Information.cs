@@ -3,11 +3,6 @@
  * title, content, position and URL, a phone result, and the company name, phone, email and contact
  * text. No field has an initializer, so a new instance has SEID zero and every string null.
  */
-#region
-
-
-#endregion
-
 namespace SEO.Model
 {
     /// <summary>

@@ -1,11 +1,6 @@
 /*
  * Holds one tracked keyword as an id and name pair; a new instance has id zero and a null name.
  */
-#region
-
-
-#endregion
-
 namespace SEO.Model
 {
     /// <summary>

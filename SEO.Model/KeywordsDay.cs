@@ -2,11 +2,6 @@
  * Holds one day entry for a keyword and site: an id, the keyword name, the site URL and a cache
  * date. All fields are initialized, so the strings start empty, not null.
  */
-#region
-
-
-#endregion
-
 namespace SEO.Model
 {
     /// <summary>

@@ -1,11 +1,6 @@
 /*
  * Holds one rank number tied to a day entry through DayID; all three ints default to 0.
  */
-#region
-
-
-#endregion
-
 namespace SEO.Model
 {
     /// <summary>

@@ -4,11 +4,6 @@
  * IP and industry id. Almost every field has an explicit default behind a pass-through property,
  * so a new record reads as zeros and empty strings rather than nulls.
  */
-#region
-
-
-#endregion
-
 namespace SEO.Model
 {
     /// <summary>

@@ -2,11 +2,6 @@
  * Holds one proxy entry as an address string, a port and an int IsPost value, all plain
  * properties.
  */
-#region
-
-
-#endregion
-
 namespace SEO.Model
 {
     /// <summary>

@@ -2,11 +2,6 @@
  * Holds one keyword task: a main keyword, related keywords, click totals and limits, a click rule,
  * a status and an add date, all as plain properties.
  */
-#region
-
-
-#endregion
-
 namespace SEO.Model
 {
     /// <summary>

@@ -2,11 +2,6 @@
  * Stores one keyword with an id, a name and an int IsCatch value, all plain pass-through
  * properties.
  */
-#region
-
-
-#endregion
-
 namespace SEO.Model
 {
     /// <summary>
