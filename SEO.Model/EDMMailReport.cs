@@ -152,19 +152,14 @@ namespace SEO.Model
             set { m_VisitTimeMilli = value; }
         }
 
-        //追踪码ID
-        private string m_MD5Id;
-        //IP地址库解释后的访问地
-        private string m_IPAddress;
-
         /// <summary>
         /// 追踪码ID
         /// </summary>
         public string MD5Id
         {
-            // Held as a string, so nothing here checks its length or format.
-            set { m_MD5Id = value; }
-            get { return m_MD5Id; }
+            // The same value as Md5Id, under the other spelling.
+            set { m_Md5Id = value; }
+            get { return m_Md5Id; }
         }
 
         /// <summary>
@@ -172,10 +167,10 @@ namespace SEO.Model
         /// </summary>
         public string IPAddress
         {
-            // Holds the place name from an IP lookup, separate from the raw ClientIp. Nothing here
-            // keeps the two consistent.
-            set { m_IPAddress = value; }
-            get { return m_IPAddress; }
+            // The same value as IpAddress, under the other spelling: the place name from an IP
+            // lookup, separate from the raw ClientIp.
+            set { m_IpAddress = value; }
+            get { return m_IpAddress; }
         }
     }
 }
