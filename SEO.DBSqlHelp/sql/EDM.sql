@@ -1,5 +1,5 @@
 -- SQL Server database "EDM" (EDMDBHelper.ConnectionEDM, DBHelper.ConnectionDalvaRa):
--- the tables and columns that 002_SEODAL reads and writes.
+-- the tables and columns that SEO.DAL reads and writes.
 create table EDMUsers(
     user_id int identity(1,1) primary key,
     user_name nvarchar(100),
