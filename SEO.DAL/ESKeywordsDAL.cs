@@ -14,10 +14,6 @@ using System.Windows.Forms;
 using System.Data;
 using SEO.Utility;
 using System;
-using System.Collections.Generic;
-using System.Data.SQLite;
-using System.Windows.Forms;
-using System.Data;
 
 namespace SEO.DAL
 {
