@@ -8,7 +8,7 @@ namespace SEO.BLL
     /// </summary>
     public class KeywordsDayRankBLL
     {
-        private readonly KeywordsDayRankRankDAL dal = new KeywordsDayRankRankDAL();
+        private readonly KeywordsDayRankDAL dal = new KeywordsDayRankDAL();
 
         public int InsertKeywordsDayRankBLL(KeywordsDayRank model)
         {

@@ -22,7 +22,7 @@ namespace SEO.DAL
         /// <summary>
         /// 检测相关关键词是否已存在
         /// </summary>
-        public bool CheckKeywordsDayRankIsExist(string strKeywords)
+        public bool CheckRelationKeywordsIsExist(string strKeywords)
         {
             return LocalData.IsExist(KADBSQLiteHelper.ConnectionSQLite(), "RelationKeywords", "key_name", strKeywords);
         }

@@ -310,7 +310,7 @@ namespace SEO.Spider
                         KeywordsDayBLL kbll = new KeywordsDayBLL();
                         kbll.InsertKeywordsDayBLL(modelKR);
 
-                        KeywordsDayRankRankDAL kDAL = new KeywordsDayRankRankDAL();
+                        KeywordsDayRankDAL kDAL = new KeywordsDayRankDAL();
 
                         KeywordsDayRank modelKRank = new KeywordsDayRank();
                         int iRankID = kDAL.GetAutoAddNum();

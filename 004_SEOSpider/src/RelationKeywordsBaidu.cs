@@ -103,7 +103,7 @@ namespace SEO.Spider
                         // looked up in the database first.
                         DAL.RelationKeywordsDAL RelationKeywordsDAL = new DAL.RelationKeywordsDAL();
                         //按照配置文件进行添加关键词
-                        if (RelationKeywordsDAL.CheckKeywordsDayRankIsExist(strRelationKeywords))
+                        if (RelationKeywordsDAL.CheckRelationKeywordsIsExist(strRelationKeywords))
                         {
                             strMessages = "关键词重复！";
 

@@ -33,10 +33,10 @@ namespace SEO.Tests
             new BaiduResult().AccordingURLGetSearchResults(Baidu + "家用空气净化器", Container, "</div>", rb, "家用空气净化器", "7");
             Assert.Equal(new[] { "1 www.kjfilter.example/ 2026-12-20 7", "2 www.anjia-home.example/ 2026-12-21 7" }, Ranks("家用空气净化器"));
 
-            int day = new KeywordsDayDAL().GetAutoAddNum(), rank = new KeywordsDayRankRankDAL().GetAutoAddNum();
+            int day = new KeywordsDayDAL().GetAutoAddNum(), rank = new KeywordsDayRankDAL().GetAutoAddNum();
             new BaiduResult().AccordingURLGetSearchResultsForDay(Baidu + "净水器", Container, "</div>", rb, "净水器", "");
             Assert.Equal(day + 2, new KeywordsDayDAL().GetAutoAddNum());
-            Assert.Equal(rank + 2, new KeywordsDayRankRankDAL().GetAutoAddNum());
+            Assert.Equal(rank + 2, new KeywordsDayRankDAL().GetAutoAddNum());
 
             // A result without a date is stored with an empty date, and the results after it too.
             new BaiduResult().GetSearchResultsByLinks("<span class=\"g\">www.nodate.example/</span><span class=\"g\">www.dated.example/ 2026-12-19</span>", rb, "无日期");
@@ -131,9 +131,9 @@ namespace SEO.Tests
         {
             new RelationKeywordsBaidu().AccordingURLGetResultList(Baidu + "空气净化器&ie=utf-8", "<div id=\"rs\">", "</table></div>", rb, "空气净化器");
             var dal = new RelationKeywordsDAL();
-            Assert.True(dal.CheckKeywordsDayRankIsExist("家用空气净化器"));
-            Assert.True(dal.CheckKeywordsDayRankIsExist("空气净化器品牌"));
-            Assert.False(dal.CheckKeywordsDayRankIsExist("空气净化器"));
+            Assert.True(dal.CheckRelationKeywordsIsExist("家用空气净化器"));
+            Assert.True(dal.CheckRelationKeywordsIsExist("空气净化器品牌"));
+            Assert.False(dal.CheckRelationKeywordsIsExist("空气净化器"));
         }
 
         [Fact]

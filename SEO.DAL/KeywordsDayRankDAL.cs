@@ -6,7 +6,7 @@ namespace SEO.DAL
     /// <summary>
     /// 关键词每日排名（SEO.db 的 KeywordsDayRank 表）
     /// </summary>
-    public class KeywordsDayRankRankDAL
+    public class KeywordsDayRankDAL
     {
         public int InsertKeywordsDayRankDAL(KeywordsDayRank model)
         {
