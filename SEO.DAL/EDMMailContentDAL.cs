@@ -241,7 +241,7 @@ namespace SEO.DAL
         /// </summary>
         public int GetAutoAddNum()
         {
-            int strMailGroupNum = 0;
+            int iContentNum = 0;
             try
             {
                 using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
@@ -253,11 +253,11 @@ namespace SEO.DAL
                 using SqlDataReader sdr = cmd.ExecuteReader();
                 if (sdr.Read())
                 {
-                    strMailGroupNum = int.Parse(sdr["content_id"].ToString()) + 1;
+                    iContentNum = int.Parse(sdr["content_id"].ToString()) + 1;
                 }
                 else
                 {
-                    strMailGroupNum = 1;
+                    iContentNum = 1;
                 }
 
                 sdr.Dispose();
@@ -267,14 +267,14 @@ namespace SEO.DAL
             {
                 Log.SaveErrorLog("绑定邮箱表 -> " + ex.Message);
             }
-            return strMailGroupNum;
+            return iContentNum;
         }
 
         /// <summary>
         /// 检测该分组邮件内容是否已存在
         /// </summary>
-        /// <param name="strEmail"></param>
-        public bool CheckMailContentIsExist(string strEmail)
+        /// <param name="strMailTitle"></param>
+        public bool CheckMailContentIsExist(string strMailTitle)
         {
             bool bReturn = false;
             try
@@ -285,7 +285,7 @@ namespace SEO.DAL
                 string strSql = "select content_id from EDMMailContent where mail_title=@mailTitle";
 
                 SqlCommand cmd = new SqlCommand(strSql, cnn);
-                cmd.Parameters.AddWithValue("@mailTitle", strEmail ?? "");
+                cmd.Parameters.AddWithValue("@mailTitle", strMailTitle ?? "");
                 using SqlDataReader sdr = cmd.ExecuteReader();
                 if (sdr.Read())
                 {

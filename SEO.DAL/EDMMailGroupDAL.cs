@@ -293,7 +293,7 @@ namespace SEO.DAL
         /// <param name="strUserID"></param>
         public int GetMailGroupIDByGroupName(string strGroupName, string strUserID)
         {
-            int strMailGroupID = 0;
+            int iMailGroupID = 0;
 
             using SqlConnection cnn = new SqlConnection(EDMDBHelper.ConnectionEDM());
             cnn.Open();
@@ -306,16 +306,16 @@ namespace SEO.DAL
             using SqlDataReader sdr = cmd.ExecuteReader();
             if (sdr.Read())
             {
-                strMailGroupID = int.Parse(sdr["group_id"].ToString());
+                iMailGroupID = int.Parse(sdr["group_id"].ToString());
             }
             else
             {
-                strMailGroupID = 1;
+                iMailGroupID = 1;
             }
 
             sdr.Dispose();
             cnn.Close();
-            return strMailGroupID;
+            return iMailGroupID;
         }
 
     }

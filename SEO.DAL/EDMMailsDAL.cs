@@ -202,7 +202,7 @@ namespace SEO.DAL
         /// <returns></returns>
         public int GetAutoAddNum()
         {
-            int intAppID = 0;
+            int intMailID = 0;
             try
             {
                 SqlConnection conn = new SqlConnection(EDMDBHelper.ConnectionEDM());
@@ -214,11 +214,11 @@ namespace SEO.DAL
                 SqlDataReader reader = cmd.ExecuteReader();
                 if (reader.Read())
                 {
-                    intAppID = int.Parse(reader["mail_id"].ToString()) + 1;
+                    intMailID = int.Parse(reader["mail_id"].ToString()) + 1;
                 }
                 else
                 {
-                    intAppID = 1;
+                    intMailID = 1;
                 }
 
                 reader.Dispose();
@@ -228,7 +228,7 @@ namespace SEO.DAL
             {
                 Log.SaveErrorLog("绑定邮箱表 -> " + ex.Message);
             }
-            return intAppID;
+            return intMailID;
         }
 
         /// <summary>

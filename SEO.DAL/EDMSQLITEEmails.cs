@@ -234,7 +234,7 @@ namespace SEO.DAL
         /// </summary>
         public static int GetAutoAddNum()
         {
-            int iReurn = 0;
+            int iReturn = 0;
             try
             {
                 SQLiteConnection con = new SQLiteConnection(EDMDBHelper.strEDMEMailsConn);
@@ -247,11 +247,11 @@ namespace SEO.DAL
 
                 if (dr.Read())
                 {
-                    iReurn = int.Parse(dr["mail_id"].ToString()) + 1;
+                    iReturn = int.Parse(dr["mail_id"].ToString()) + 1;
                 }
                 else
                 {
-                    iReurn = 1;
+                    iReturn = 1;
                 }
 
                 dr.Dispose();
@@ -263,7 +263,7 @@ namespace SEO.DAL
                 Log.SaveErrorLog("Emails获取最大ID -> " + ex.Message);
             }
 
-            return iReurn;
+            return iReturn;
         }
 
         
@@ -276,7 +276,7 @@ namespace SEO.DAL
         /// </summary>
         public static bool CheckMailEmailsIsExist(string strEmail, int iGroupID)
         {
-            bool iReurn = false; ;
+            bool bIsExist = false;
             try
             {
                 SQLiteConnection con = new SQLiteConnection(EDMDBHelper.strEDMEMailsConn);
@@ -290,11 +290,11 @@ namespace SEO.DAL
 
                 if (dr.Read())
                 {
-                    iReurn = true;
+                    bIsExist = true;
                 }
                 else
                 {
-                    iReurn = false;
+                    bIsExist = false;
                 }
 
                 dr.Dispose();
@@ -305,7 +305,7 @@ namespace SEO.DAL
                 Log.SaveErrorLog("检测电子邮件是否存在 -> " + ex.Message);
             }
 
-            return iReurn;
+            return bIsExist;
         }
         #endregion
 

@@ -37,9 +37,9 @@ namespace SEO.DAL
             try
             {
                 //初始化并打开连接
-                using SQLiteConnection conn2 = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
-                conn2.SetPassword(CommonHelper.SQLITEPASSWORD);
-                conn2.Open();
+                using SQLiteConnection conn = new SQLiteConnection(EDMDBHelper.strEDMLogConn);
+                conn.SetPassword(CommonHelper.SQLITEPASSWORD);
+                conn.Open();
 
                 // log_id is concatenated as the number GetAutoAddNum returns before this insert
                 // runs; if that call fails it returns 0 and the row gets log_id 0. The other
@@ -47,13 +47,13 @@ namespace SEO.DAL
                 // filled by SQLite with the current local time as YYYY-MM-DD HH:MM:SS.
                 string strSql = "insert into PostLog(log_id,log_email,log_type,log_content,add_date) " +
                     " values(" + DAL.EDMSQLITEPostLog.GetAutoAddNum() + ",@log_email,@log_type,@log_content,datetime('now','localtime'))";
-                SQLiteCommand comm = new SQLiteCommand(strSql, conn2);
+                SQLiteCommand comm = new SQLiteCommand(strSql, conn);
                 comm.Parameters.AddWithValue("@log_email", strEmail ?? "");
                 comm.Parameters.AddWithValue("@log_type", strType ?? "");
                 comm.Parameters.AddWithValue("@log_content", strContent ?? "");
                 comm.ExecuteNonQuery();
 
-                conn2.Close();
+                conn.Close();
             }
             catch (Exception ex)
             {

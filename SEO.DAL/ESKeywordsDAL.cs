@@ -48,16 +48,16 @@ namespace SEO.DAL
                 while (sdr.Read())
                 {
                     //将数据保存到实体中
-                    SEO.Model.ESKeywords ES = new SEO.Model.ESKeywords();
+                    SEO.Model.ESKeywords model = new SEO.Model.ESKeywords();
                     // key_id goes through ToString and int.Parse, so a NULL or non-numeric key_id
                     // throws, ends the loop and leaves only the rows read before it.
-                    ES.KeyID = int.Parse(sdr["key_id"].ToString());
-                    ES.KeyName = sdr["key_name"].ToString();
+                    model.KeyID = int.Parse(sdr["key_id"].ToString());
+                    model.KeyName = sdr["key_name"].ToString();
                     // catch_status is kept as text, so a NULL value becomes an empty string.
                     // BindESKeywordsDAL treats only the text "0" as not collected.
-                    ES.CatchStatus = sdr["catch_status"].ToString();
+                    model.CatchStatus = sdr["catch_status"].ToString();
                     //把实体添加到集合中
-                    lstKeywords.Add(ES);
+                    lstKeywords.Add(model);
                 }
                 //关闭连接
                 sdr.Dispose();
@@ -96,12 +96,12 @@ namespace SEO.DAL
                 while (sdr.Read())
                 {
                     //将数据保存到实体中
-                    SEO.Model.ESKeywords MD = new SEO.Model.ESKeywords();
-                    MD.KeyID = int.Parse(sdr["key_id"].ToString());
-                    MD.KeyName = sdr["key_name"].ToString();
-                    MD.CatchStatus = sdr["catch_status"].ToString();
+                    SEO.Model.ESKeywords model = new SEO.Model.ESKeywords();
+                    model.KeyID = int.Parse(sdr["key_id"].ToString());
+                    model.KeyName = sdr["key_name"].ToString();
+                    model.CatchStatus = sdr["catch_status"].ToString();
                     //把实体添加到集合中
-                    lstKeywords.Add(MD);
+                    lstKeywords.Add(model);
                 }
                 //关闭连接
                 sdr.Dispose();
