@@ -220,7 +220,7 @@ namespace SEO.DAL
                 con.Open();
                 // Against a text column, the literal 0 is compared as the text "0", so only
                 // entries whose status is "0" are counted. NULL statuses are excluded.
-                string sql = "SELECT COUNT(content_id) AS cnum FROM EmailContent WHERE (post_status = 0)"; ;
+                string sql = "SELECT COUNT(content_id) AS cnum FROM EmailContent WHERE (post_status = 0)";
                 SQLiteCommand sqlcom = new SQLiteCommand(sql, con);
                 SQLiteDataReader sdr = sqlcom.ExecuteReader();
                 if (sdr.Read())

@@ -408,7 +408,7 @@ namespace SEO.DAL
                 adap.Fill(ds, "History");
 
                 //获取数据行集合
-                DataTable dt = ds.Tables["History"] as DataTable;
+                DataTable dt = ds.Tables["History"];
 
                 //文件名
                 string strFile = strPath + strFileName;

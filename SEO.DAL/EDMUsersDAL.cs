@@ -173,11 +173,6 @@ namespace SEO.DAL
                 DataSet ds = new DataSet();
                 adapter.Fill(ds, "EDMUsers");
 
-                for (int i = 0; i < ds.Tables["EDMUsers"].Rows.Count; i++)
-                {
-                    DataRow dr = ds.Tables["EDMUsers"].Rows[i];
-                }
-
                 dgv.DataSource = ds.Tables["EDMUsers"].DefaultView;
                 adapter.Dispose();
                 conn.Close();

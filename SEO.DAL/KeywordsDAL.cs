@@ -170,11 +170,6 @@ namespace SEO.DAL
 
                 ds.Tables["Keywords"].Columns.Add("ViewCatch", typeof(System.String));
 
-                for (int i = 0; i < ds.Tables["Keywords"].Rows.Count; i++)
-                {
-                    DataRow dr = ds.Tables["Keywords"].Rows[i];
-                }
-
                 dgv.DataSource = ds.Tables["Keywords"].DefaultView;
                 adapter.Dispose();
                 conn.Close();

@@ -99,7 +99,7 @@ namespace SEO.DAL
         {
             int i = 0;
             string strSql = "insert into KeywordsRank(rank_id,key_name,rank_num,web_url,se_type,cached_date,industry_id) "
-                   + " values(" + kr.RankID + ",'" + EscapeSqlText(kr.KeyName) + "'," + "" + kr.RankNum + ",'" + EscapeSqlText(kr.WebUrl) + "','"
+                   + " values(" + kr.RankID + ",'" + EscapeSqlText(kr.KeyName) + "'," + kr.RankNum + ",'" + EscapeSqlText(kr.WebUrl) + "','"
                     + EscapeSqlText(kr.SEType) + "','" + EscapeSqlText(kr.CachedDate) + "'," + kr.IndustryID + ")";
 
             try
