@@ -133,7 +133,7 @@ namespace SEO.Spider
             {
                 string strLineData = arrStr[i];
 
-                PublicValue.SaveMessage(Convert.ToDateTime(DateTime.Now).ToString("MM-dd HH:mm:ss") + " 正在分析数据【" + strLineData + "】");
+                PublicValue.SaveMessage(DateTime.Now.ToString("MM-dd HH:mm:ss") + " 正在分析数据【" + strLineData + "】");
                 rb.Text = PublicValue.GetMessage();
 
                 try
@@ -231,7 +231,7 @@ namespace SEO.Spider
                     strwww = strwww.ToLower();
                     strMsg = GetInsertData(strTitle, strContent, strwww, strPos, strKeywordsName, strSEType);
 
-                    PublicValue.SaveMessage("\r\n" + Convert.ToDateTime(DateTime.Now).ToString("mm:ss") + " 状态：" + strMsg);
+                    PublicValue.SaveMessage("\r\n" + DateTime.Now.ToString("mm:ss") + " 状态：" + strMsg);
                     rb.Text = PublicValue.GetMessage();
                 }
                 catch (Exception ex)

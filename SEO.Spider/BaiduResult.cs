@@ -44,8 +44,7 @@ namespace SEO.Spider
                 //获取搜索结果URL和显示日期
                 string webRegexPart = "<span class=\"g\">(.+?)</span>";
                 Regex r = new Regex(webRegexPart, RegexOptions.IgnoreCase | RegexOptions.Compiled);
-                Match m = null;
-                m = r.Match(strGetHtmlContent);
+                Match m = r.Match(strGetHtmlContent);
 
                 for (; m.Success; m = m.NextMatch())
                 {
@@ -55,11 +54,11 @@ namespace SEO.Spider
                     strTitle = strTitle.Replace(" ", "|");
 
                     string[] strTitleList = strTitle.Split('|');
-                    strTitle = strTitleList[0].ToString().Trim();
+                    strTitle = strTitleList[0].Trim();
                     strTitle = StringHelper.CleanHtml(strTitle);
-                    string strCached_Date = strTitleList.Length > 1 ? strTitleList[1].ToString().Trim() : "";
+                    string strCached_Date = strTitleList.Length > 1 ? strTitleList[1].Trim() : "";
 
-                    PublicValue.SaveMessage(Convert.ToDateTime(DateTime.Now).ToString("MM-dd HH:mm:ss") + " 正在抓取关键词【" + strKeywordsName + "】百度左侧排名数据...");
+                    PublicValue.SaveMessage(DateTime.Now.ToString("MM-dd HH:mm:ss") + " 正在抓取关键词【" + strKeywordsName + "】百度左侧排名数据...");
                     rb.Text = PublicValue.GetMessage();
 
                     string strStatus = string.Empty;
@@ -85,7 +84,7 @@ namespace SEO.Spider
                         Log.SaveErrorLog("添加KeywordsRank数据到本地Sqlite数据库 -> " + er.Message);
                     }
 
-                    PublicValue.SaveMessage("\r\n" + Convert.ToDateTime(DateTime.Now).ToString("mm:ss") + " 状态：" + strStatus);
+                    PublicValue.SaveMessage("\r\n" + DateTime.Now.ToString("mm:ss") + " 状态：" + strStatus);
                     rb.Text = PublicValue.GetMessage();
                 }
             }
@@ -125,8 +124,7 @@ namespace SEO.Spider
                 //获取搜索结果URL和显示日期
                 string webRegexPart = "<span class=\"g\">(.+?)</span>";
                 Regex r = new Regex(webRegexPart, RegexOptions.IgnoreCase | RegexOptions.Compiled);
-                Match m = null;
-                m = r.Match(strGetHtmlContent);
+                Match m = r.Match(strGetHtmlContent);
 
                 for (; m.Success; m = m.NextMatch())
                 {
@@ -140,11 +138,11 @@ namespace SEO.Spider
                     strTitle = strTitle.Replace(" ", "|");
 
                     string[] strTitleList = strTitle.Split('|');
-                    strTitle = strTitleList[0].ToString().Trim();
+                    strTitle = strTitleList[0].Trim();
                     strTitle = StringHelper.CleanHtml(strTitle);
-                    string strCached_Date = strTitleList.Length > 1 ? strTitleList[1].ToString().Trim() : "";
+                    string strCached_Date = strTitleList.Length > 1 ? strTitleList[1].Trim() : "";
 
-                    PublicValue.SaveMessage(Convert.ToDateTime(DateTime.Now).ToString("MM-dd HH:mm:ss") + " 正在生成关键词【" + strKeywordsName + "】百度左侧排名数据...");
+                    PublicValue.SaveMessage(DateTime.Now.ToString("MM-dd HH:mm:ss") + " 正在生成关键词【" + strKeywordsName + "】百度左侧排名数据...");
                     rb.Text = PublicValue.GetMessage();
 
                     string strStatus = string.Empty;
@@ -171,7 +169,7 @@ namespace SEO.Spider
                         Log.SaveErrorLog("添加KeywordsRank数据到本地Sqlite数据库 -> " + er.Message);
                     }
 
-                    PublicValue.SaveMessage("\r\n" + Convert.ToDateTime(DateTime.Now).ToString("mm:ss") + " 状态：" + strStatus);
+                    PublicValue.SaveMessage("\r\n" + DateTime.Now.ToString("mm:ss") + " 状态：" + strStatus);
                     rb.Text = PublicValue.GetMessage();
                 }
             }
@@ -192,8 +190,7 @@ namespace SEO.Spider
                 //获取搜索结果URL和显示日期
                 string webRegexPart = "<span class=\"g\">(.+?)</span>";
                 Regex r = new Regex(webRegexPart, RegexOptions.IgnoreCase | RegexOptions.Compiled);
-                Match m = null;
-                m = r.Match(strGetHtmlContent);
+                Match m = r.Match(strGetHtmlContent);
 
                 for (; m.Success; m = m.NextMatch())
                 {
@@ -202,18 +199,18 @@ namespace SEO.Spider
                     strTitle = strTitle.Replace(" ", "|");
 
                     string[] strTitleList = strTitle.Split('|');
-                    strTitle = strTitleList[0].ToString().Trim();
+                    strTitle = strTitleList[0].Trim();
                     strTitle = StringHelper.CleanHtml(strTitle);
-                    string strCached_Date = strTitleList.Length > 1 ? strTitleList[1].ToString().Trim() : "";
+                    string strCached_Date = strTitleList.Length > 1 ? strTitleList[1].Trim() : "";
 
-                    PublicValue.SaveMessage(Convert.ToDateTime(DateTime.Now).ToString("MM-dd HH:mm:ss") + " 正在生成关键词【" + strKeywordsName + "】百度左侧排名数据...");
+                    PublicValue.SaveMessage(DateTime.Now.ToString("MM-dd HH:mm:ss") + " 正在生成关键词【" + strKeywordsName + "】百度左侧排名数据...");
                     rb.Text = PublicValue.GetMessage();
 
                     string strRankData = strKeywordsName + "," + i + "," + strTitle + "," + strCached_Date + "," + DateTime.Now.ToString("yyyy-MM-dd");
 
                     strAllResult = strAllResult + strRankData + ";";
 
-                    PublicValue.SaveMessage("\r\n" + Convert.ToDateTime(DateTime.Now).ToString("mm:ss") + " 状态：成功");
+                    PublicValue.SaveMessage("\r\n" + DateTime.Now.ToString("mm:ss") + " 状态：成功");
                     rb.Text = PublicValue.GetMessage();
                 }
 
@@ -273,8 +270,7 @@ namespace SEO.Spider
                 //获取搜索结果URL和显示日期
                 string webRegexPart = "<span class=\"g\">(.+?)</span>";
                 Regex r = new Regex(webRegexPart, RegexOptions.IgnoreCase | RegexOptions.Compiled);
-                Match m = null;
-                m = r.Match(strGetHtmlContent);
+                Match m = r.Match(strGetHtmlContent);
 
                 for (; m.Success; m = m.NextMatch())
                 {
@@ -288,11 +284,11 @@ namespace SEO.Spider
                     strTitle = strTitle.Replace(" ", "|");
 
                     string[] strTitleList = strTitle.Split('|');
-                    strTitle = strTitleList[0].ToString().Trim();
+                    strTitle = strTitleList[0].Trim();
                     strTitle = StringHelper.CleanHtml(strTitle);
-                    string strCached_Date = strTitleList.Length > 1 ? strTitleList[1].ToString().Trim() : "";
+                    string strCached_Date = strTitleList.Length > 1 ? strTitleList[1].Trim() : "";
 
-                    PublicValue.SaveMessage(Convert.ToDateTime(DateTime.Now).ToString("MM-dd HH:mm:ss") + " 正在生成关键词【" + strKeywordsName + "】百度左侧排名数据...");
+                    PublicValue.SaveMessage(DateTime.Now.ToString("MM-dd HH:mm:ss") + " 正在生成关键词【" + strKeywordsName + "】百度左侧排名数据...");
                     rb.Text = PublicValue.GetMessage();
 
                     string strStatus = string.Empty;
@@ -329,7 +325,7 @@ namespace SEO.Spider
                         Log.SaveErrorLog("添加KeywordsRank数据到本地Sqlite数据库 -> " + er.Message);
                     }
 
-                    PublicValue.SaveMessage("\r\n" + Convert.ToDateTime(DateTime.Now).ToString("mm:ss") + " 状态：" + strStatus);
+                    PublicValue.SaveMessage("\r\n" + DateTime.Now.ToString("mm:ss") + " 状态：" + strStatus);
                     rb.Text = PublicValue.GetMessage();
                 }
             }

@@ -61,7 +61,7 @@ namespace SEO.Spider
                 string[] strGetResults = strGetResult.Split('$');
                 for (int i = 0; i <strGetResults.Length; i++)
                 {
-                    string strResult = strGetResults[i].ToString();
+                    string strResult = strGetResults[i];
                     // Rows that contain "vary", the empty row after the last "$", and rows with fewer
                     // than two cells (no "|") are skipped and not saved.
                     if (strResult.Contains("vary") || strResult == "" || !strResult.Contains("|"))
@@ -73,7 +73,7 @@ namespace SEO.Spider
                         string proxyIP = strResults[0];
                         string port = strResults[1];
                         
-                        PublicValue.SaveMessage(Convert.ToDateTime(DateTime.Now).ToString("MM-dd HH:mm:ss") + " 已抓取到代理服务器 -> " + proxyIP);
+                        PublicValue.SaveMessage(DateTime.Now.ToString("MM-dd HH:mm:ss") + " 已抓取到代理服务器 -> " + proxyIP);
                         rb.Text = PublicValue.GetMessage();
 
                         DAL.ProxyDAL proxyDAL = new DAL.ProxyDAL();

@@ -45,7 +45,7 @@ namespace SEO.Spider
                         string strEmail = System.Text.RegularExpressions.Regex.Match(strContent1, @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*").ToString();
 
                         //添加日志信息
-                        SEO.Utility.PublicValue.SaveMessage(Convert.ToDateTime(System.DateTime.Now).ToString("MM-dd HH:mm:ss") + " 已采集到Email -> " + strEmail);
+                        SEO.Utility.PublicValue.SaveMessage(System.DateTime.Now.ToString("MM-dd HH:mm:ss") + " 已采集到Email -> " + strEmail);
                         rb.Text = SEO.Utility.PublicValue.GetMessage();
 
                         SEO.DAL.ESEmailsDAL dal = new SEO.DAL.ESEmailsDAL();
@@ -90,7 +90,7 @@ namespace SEO.Spider
                                 + "，子分类ID：" + strChannelID
                                 + "\r\n" + ex.Message;
                 //写日志
-                SEO.Utility.PublicValue.SaveMessage(Convert.ToDateTime(System.DateTime.Now).ToString("MM-dd HH:mm:ss") + " 【" + strWebName + "】列表地址抓取失败！");
+                SEO.Utility.PublicValue.SaveMessage(System.DateTime.Now.ToString("MM-dd HH:mm:ss") + " 【" + strWebName + "】列表地址抓取失败！");
                 rb.Text = SEO.Utility.PublicValue.GetMessage();
             }
         }

@@ -43,7 +43,7 @@ namespace SEO.Spider
 
                             if (!_ese.CheckEmailAddressIsExist(strEmail))
                             {
-                                PublicValue.SaveMessage(Convert.ToDateTime(DateTime.Now).ToString("MM-dd HH:mm:ss") + " 已采集到Email -> " + strEmail);
+                                PublicValue.SaveMessage(DateTime.Now.ToString("MM-dd HH:mm:ss") + " 已采集到Email -> " + strEmail);
 
                                 //匹配用户名是中文
                                 strEmail = System.Text.RegularExpressions.Regex.Replace(strEmail, "[\u4E00-\u9FA5]+", "");
@@ -72,7 +72,7 @@ namespace SEO.Spider
             catch (Exception ex)
             {
                 string strErrMsg = "文章列表抓取匹配失败，主分类ID：" + strMainChannelID + "，子分类ID：" + strChannelID + "\r\n" + ex.Message;
-                PublicValue.SaveMessage(Convert.ToDateTime(DateTime.Now).ToString("MM-dd HH:mm:ss") + " 【" + strWebName + "】列表地址抓取失败！");
+                PublicValue.SaveMessage(DateTime.Now.ToString("MM-dd HH:mm:ss") + " 【" + strWebName + "】列表地址抓取失败！");
                 rb.Text = PublicValue.GetMessage();
             }
         }

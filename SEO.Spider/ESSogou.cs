@@ -56,7 +56,7 @@ namespace SEO.Spider
                             if (!dal.CheckEmailAddressIsExist(strEmail))
                             {
                                 //添加日志信息
-                                SEO.Utility.PublicValue.SaveMessage(Convert.ToDateTime(System.DateTime.Now).ToString("MM-dd HH:mm:ss") + " 已采集到Email -> " + strEmail);
+                                SEO.Utility.PublicValue.SaveMessage(System.DateTime.Now.ToString("MM-dd HH:mm:ss") + " 已采集到Email -> " + strEmail);
                                 //去掉字母前面中文
                                 strEmail = System.Text.RegularExpressions.Regex.Replace(strEmail, @"[\u4e00-\u9fa5]+", "");
                                 SEO.Spider.ESEmails.InsertEmails(strEmail, strWebName, strWebUrl,bAPISoft);
@@ -85,7 +85,7 @@ namespace SEO.Spider
                                 + "，子分类ID：" + strChannelID
                                 + "\r\n" + ex.Message;
                 //写日志
-                SEO.Utility.PublicValue.SaveMessage(Convert.ToDateTime(System.DateTime.Now).ToString("MM-dd HH:mm:ss") + " 【" + strWebName + "】列表地址抓取失败！");
+                SEO.Utility.PublicValue.SaveMessage(System.DateTime.Now.ToString("MM-dd HH:mm:ss") + " 【" + strWebName + "】列表地址抓取失败！");
                 rb.Text = SEO.Utility.PublicValue.GetMessage();
             }
         }

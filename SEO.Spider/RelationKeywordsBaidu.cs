@@ -93,7 +93,7 @@ namespace SEO.Spider
                 for (int i = 0; i < strGetRelationKeywords.Length; i++)
                 {
                     string strRelationKeywords = strGetRelationKeywords[i];
-                    PublicValue.SaveMessage(Convert.ToDateTime(DateTime.Now).ToString("MM-dd HH:mm:ss") + " 正在分析 " + strRelationKeywords + " ...");
+                    PublicValue.SaveMessage(DateTime.Now.ToString("MM-dd HH:mm:ss") + " 正在分析 " + strRelationKeywords + " ...");
                     rb.Text = PublicValue.GetMessage();
                     string strMessages = "";
 
@@ -160,7 +160,7 @@ namespace SEO.Spider
 
                     // Status lines use a minutes:seconds stamp, which is shorter than the
                     // month-to-second stamp on the line that announces each keyword.
-                    PublicValue.SaveMessage("\r\n" + Convert.ToDateTime(DateTime.Now).ToString("mm:ss") + " 状态：" + strMessages);
+                    PublicValue.SaveMessage("\r\n" + DateTime.Now.ToString("mm:ss") + " 状态：" + strMessages);
                     rb.Text = PublicValue.GetMessage();
 
 
