@@ -315,8 +315,7 @@ namespace SEO.Spider
                 {
                     //添加到配置 
                     iniFile.WriteValue("OPTION", "weburl", strUrl);
-                    bool bRetC = false;
-                    bRetC = CallTime(GetWebsiteInfo, TimeSpan.FromMilliseconds(3000), null);  //3秒超时
+                    bool bRetC = CallTime(GetWebsiteInfo, TimeSpan.FromMilliseconds(3000), null);  //3秒超时
                     //第三方访问超时
                     if (bRetC == false)
                     {
@@ -626,7 +625,7 @@ namespace SEO.Spider
         {
             if (func == null) throw new ArgumentNullException("func");
             ManualResetEvent resetEvent = new ManualResetEvent(false); //等待通知
-            bool isTimeout = false;
+            bool isCompleted = false;
             ManualResetEvent waitThreadEvent = new ManualResetEvent(false);
             Exception error = null;
             Thread thread = null;
@@ -646,9 +645,9 @@ namespace SEO.Spider
 
             try
             {
-                isTimeout = resetEvent.WaitOne(timeSpan, false);
+                isCompleted = resetEvent.WaitOne(timeSpan, false);
                 if (error != null) throw error;
-                if (!isTimeout)
+                if (!isCompleted)
                 {
                     if (thread != null)
                     {
@@ -657,7 +656,7 @@ namespace SEO.Spider
                     }
                     if (timeoutCallback != null) timeoutCallback();
                 }
-                return isTimeout;
+                return isCompleted;
             }
             finally { waitThreadEvent.Set(); }
         }

@@ -59,10 +59,10 @@ namespace SEO.Spider
         {
             try
             {
-                string strURL = SEO.Utility.PublicValue.GetNewsValue();
+                string strAPIConn = SEO.Utility.PublicValue.GetNewsValue();
 
                 // 创建SQLITE连接字符串
-                System.Data.SQLite.SQLiteConnection sqlconn = new System.Data.SQLite.SQLiteConnection(strURL);
+                System.Data.SQLite.SQLiteConnection sqlconn = new System.Data.SQLite.SQLiteConnection(strAPIConn);
                 // 设置密码
                 sqlconn.SetPassword(SEO.Utility.CommonHelper.SQLITEPASSWORD);
                 // 打开连接
@@ -96,10 +96,10 @@ namespace SEO.Spider
             int iID = 0;
             try
             {
-                string strURL = SEO.Utility.PublicValue.GetNewsValue();
+                string strAPIConn = SEO.Utility.PublicValue.GetNewsValue();
 
                 // 创建SQLITE连接字符串
-                System.Data.SQLite.SQLiteConnection sqlconn = new System.Data.SQLite.SQLiteConnection(strURL);
+                System.Data.SQLite.SQLiteConnection sqlconn = new System.Data.SQLite.SQLiteConnection(strAPIConn);
                 // 设置密码
                 sqlconn.SetPassword(SEO.Utility.CommonHelper.SQLITEPASSWORD);
                 // 打开连接
@@ -142,10 +142,10 @@ namespace SEO.Spider
         {
             try
             {
-                string strURL = SEO.Utility.PublicValue.GetNewsValue();
+                string strAPIConn = SEO.Utility.PublicValue.GetNewsValue();
 
                 // 创建SQLITE连接字符串
-                System.Data.SQLite.SQLiteConnection sqlconn = new System.Data.SQLite.SQLiteConnection(strURL);
+                System.Data.SQLite.SQLiteConnection sqlconn = new System.Data.SQLite.SQLiteConnection(strAPIConn);
                 // 设置密码
                 sqlconn.SetPassword(SEO.Utility.CommonHelper.SQLITEPASSWORD);
                 // 打开连接
@@ -179,10 +179,10 @@ namespace SEO.Spider
             int iID = 0;
             try
             {
-                string strURL = SEO.Utility.PublicValue.GetNewsValue();
+                string strAPIConn = SEO.Utility.PublicValue.GetNewsValue();
 
                 // 创建SQLITE连接字符串
-                System.Data.SQLite.SQLiteConnection sqlconn = new System.Data.SQLite.SQLiteConnection(strURL);
+                System.Data.SQLite.SQLiteConnection sqlconn = new System.Data.SQLite.SQLiteConnection(strAPIConn);
                 // 设置密码
                 sqlconn.SetPassword(SEO.Utility.CommonHelper.SQLITEPASSWORD);
                 // 打开连接
@@ -225,10 +225,10 @@ namespace SEO.Spider
             int iID = 0;
             try
             {
-                string strURL = SEO.Utility.PublicValue.GetNewsValue();
+                string strAPIConn = SEO.Utility.PublicValue.GetNewsValue();
 
                 // 创建SQLITE连接字符串
-                System.Data.SQLite.SQLiteConnection sqlconn = new System.Data.SQLite.SQLiteConnection(strURL);
+                System.Data.SQLite.SQLiteConnection sqlconn = new System.Data.SQLite.SQLiteConnection(strAPIConn);
                 // 设置密码
                 sqlconn.SetPassword(SEO.Utility.CommonHelper.SQLITEPASSWORD);
                 // 打开连接

@@ -49,7 +49,7 @@ namespace SEO.Spider
         /// </summary>
         public void Dispose()
         {
-            ((IDisposable)done).Dispose();
+            done.Dispose();
         }
     }
 }
