@@ -378,8 +378,8 @@ namespace SEO.DAL
                 for (int j = 0; j < ds.Tables["Emails"].Rows.Count; j++)
                 {
                     DataRow dr = ds.Tables["Emails"].Rows[j]; //声明一个记录,存储位置为j号的新记录
-                    string ns = dr["post_status"].ToString();
-                    if (ns == "0")
+                    string strPostStatus = dr["post_status"].ToString();
+                    if (strPostStatus == "0")
                     {
                         dr["PostStatus"] = "未发布";
                     }

@@ -260,8 +260,8 @@ namespace SEO.DAL
                 {
                     DataRow dr = ds.Tables["EDMSmtp"].Rows[j]; //声明一个记录,存储位置为j号的新记录
                     dr["ViewID"] = i;
-                    string ns = dr["is_ssl"].ToString();
-                    if (ns == "0")
+                    string strIsSsl = dr["is_ssl"].ToString();
+                    if (strIsSsl == "0")
                     {
                         dr["SSLStatus"] = "是";
                     }
@@ -269,8 +269,8 @@ namespace SEO.DAL
                     {
                         dr["SSLStatus"] = "否";
                     }
-                    string isExist = dr["is_ok"].ToString();
-                    if (isExist == "0")
+                    string strIsOk = dr["is_ok"].ToString();
+                    if (strIsOk == "0")
                     {
                         dr["OKStatus"] = "是";
                     }
